@@ -1,0 +1,12 @@
+using Garnodex.Models;
+
+namespace Garnodex.Utility
+{
+    public class ErrorLoging
+    {
+        public void LogError()
+        {
+            
+        }
+    }
+}

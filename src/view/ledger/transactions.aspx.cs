@@ -1,0 +1,18 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+namespace Garnodex.view.ledger
+{
+    public partial class transactions : System.Web.UI.Page
+    {
+        /// <summary>
+        /// Empty placeholder page; no data is loaded yet.
+        /// </summary>
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Garnodex.view.ledger {
+    
+    
+    public partial class transactions {
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using System.Web.UI;
+
+namespace Garnodex.view.reporting
+{
+    public partial class ledger : Page
+    {
+        /// <summary>
+        /// Empty placeholder page; no data is loaded yet.
+        /// </summary>
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+        }
+    }
+}

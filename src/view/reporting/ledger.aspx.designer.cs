@@ -1,0 +1,6 @@
+namespace Garnodex.view.reporting {
+    
+    
+    public partial class ledger {
+    }
+}
