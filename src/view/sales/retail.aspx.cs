@@ -161,7 +161,7 @@ namespace Garnodex.view.sales
                 }
                 // An image is required for every line: without a file the add stops here, before
                 // any parsing or saving.
-                if (fileUpload.HasFiles == true)
+                if (fileUpload.HasFile == true)
                 {
                     if (btnAddToList.Text == "Update" && lbl_Image.Text == null)
                     {

@@ -1,0 +1,51 @@
+#!/usr/bin/env bash
+# Builds and starts the site on 127.0.0.1: fastcgi-mono-server4 behind nginx.
+# --fresh starts from a new, empty state.
+set -e
+root=$(cd "$(dirname "$0")/.." && pwd)
+. "$root/scripts/settings"
+run="$root/.run"
+[ "$1" = "--fresh" ] && { "$root/scripts/stop.sh" >/dev/null 2>&1 || true; rm -rf "$run"; }
+mkdir -p "$run/zoneinfo" "$run/nginx"
+
+dotnet build "$root/src/Garnodex.csproj" -nologo -v q
+
+# Mono finds "Pakistan Standard Time" through TZDIR.
+ln -sfn /usr/share/zoneinfo/Asia/Karachi "$run/zoneinfo/Pakistan Standard Time"
+TZDIR="$run/zoneinfo" nohup fastcgi-mono-server4 /applications=/:"$root/src" \
+  /socket=tcp:127.0.0.1:$FASTCGI_PORT >"$run/fastcgi.log" 2>&1 &
+echo $! >"$run/fastcgi.pid"
+
+cat >"$run/nginx/nginx.conf" <<CONF
+user root;
+pid $run/nginx/nginx.pid;
+error_log $run/nginx/error.log;
+events {}
+http {
+  access_log off;
+  client_max_body_size 20m;
+  client_body_temp_path $run/nginx/body;
+  fastcgi_temp_path $run/nginx/fastcgi;
+  proxy_temp_path $run/nginx/proxy;
+  server {
+    listen 127.0.0.1:$WEB_PORT;
+    root $root/src;
+    location / {
+      include /etc/nginx/fastcgi_params;
+      fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
+      fastcgi_param PATH_INFO "";
+      fastcgi_pass 127.0.0.1:$FASTCGI_PORT;
+    }
+  }
+}
+CONF
+nginx -c "$run/nginx/nginx.conf"
+
+url="http://127.0.0.1:$WEB_PORT/view/login.aspx"
+for i in $(seq 1 120); do
+  code=$(curl -s -o /dev/null -w '%{http_code}' "$url" || true)
+  [ "$code" = 200 ] && break
+  sleep 2
+done
+[ "$code" = 200 ] || { echo "the site did not answer at $url" >&2; exit 1; }
+echo "Garnodex is running at $url"

@@ -1,0 +1,1 @@
+<%@ Application Inherits="Garnodex.Global" Language="C#" %>
