@@ -1,5 +1,6 @@
 #!/usr/bin/env bash
-# Builds and starts the site on 127.0.0.1: fastcgi-mono-server4 behind nginx.
+# Builds and starts the whole on 127.0.0.1: MariaDB (private data dir, JewelPOS loaded when new),
+# the SQL Server stand-in, and the site (fastcgi-mono-server4 behind nginx).
 # --fresh starts from a new, empty state.
 set -e
 root=$(cd "$(dirname "$0")/.." && pwd)
@@ -9,6 +10,27 @@ run="$root/.run"
 mkdir -p "$run/zoneinfo" "$run/nginx"
 
 dotnet build "$root/src/Garnodex.csproj" -nologo -v q
+dotnet build "$root/stubs/SqlServerStandIn/SqlServerStandIn.csproj" -c Release -nologo -v q
+
+# MariaDB on a private data dir; the schema is loaded when the data dir is new.
+db="$run/mariadb"
+new=0
+if [ ! -d "$db/data" ]; then
+  mkdir -p "$db"
+  mariadb-install-db --no-defaults --user=root --datadir="$db/data" --auth-root-authentication-method=normal >"$db/install.log" 2>&1
+  new=1
+fi
+nohup mariadbd --no-defaults --user=root --datadir="$db/data" --socket="$db/sock" --pid-file="$db/mariadbd.pid" \
+  --port=$MARIADB_PORT --bind-address=127.0.0.1 --lower_case_table_names=1 --skip-log-bin >"$db/mariadbd.log" 2>&1 &
+echo $! >"$run/mariadbd.pid"
+for i in $(seq 1 60); do mariadb-admin --no-defaults --socket="$db/sock" -uroot ping >/dev/null 2>&1 && break; sleep 1; done
+[ $new = 1 ] && mariadb --no-defaults --socket="$db/sock" -uroot <"$root/database/JewelPOS.sql"
+
+# The SQL Server stand-in, handing every call on to MariaDB.
+nohup dotnet "$root/stubs/SqlServerStandIn/bin/Release/net10.0/SqlServerStandIn.dll" $SQLSTANDIN_PORT \
+  "Server=127.0.0.1;Port=$MARIADB_PORT;User ID=root;Database=JewelPOS;AllowUserVariables=true;ConvertZeroDateTime=true" >"$run/standin.log" 2>&1 &
+echo $! >"$run/standin.pid"
+for i in $(seq 1 30); do grep -q listening "$run/standin.log" && break; sleep 1; done
 
 # Mono finds "Pakistan Standard Time" through TZDIR.
 ln -sfn /usr/share/zoneinfo/Asia/Karachi "$run/zoneinfo/Pakistan Standard Time"

@@ -23,6 +23,7 @@ namespace Garnodex.view
             {
                 Session["UserProfile_Id"] = data.Rows[0]["UserProfile_Id"].ToString();
                 Session["UserType_Id"] = data.Rows[0]["UserType_Id"].ToString();
+                Session["sUserId"] = data.Rows[0]["sUser_Id"].ToString();
                 Response.Redirect("General/dashboard.aspx");
             }
             else
