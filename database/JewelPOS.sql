@@ -28,12 +28,12 @@ CREATE TABLE tbl_UserProfile (
   Name VARCHAR(50) NOT NULL,
   Mobile VARCHAR(20) NOT NULL,
   Landline VARCHAR(20),
-  City_Id INT,
+  City_Id INT NOT NULL DEFAULT 0,
   Address TEXT,
   ShopName VARCHAR(100),
   CareOf VARCHAR(50),
-  Agent_Id INT,
-  Commission DOUBLE,
+  Agent_Id INT NOT NULL DEFAULT 0,
+  Commission DOUBLE NOT NULL DEFAULT 0,
   Image VARCHAR(200),
   UserType_Id INT NOT NULL,
   sUser_Id VARCHAR(100) NOT NULL,
@@ -81,6 +81,58 @@ BEGIN
   ORDER BY p.Section, p.Page_Id;
 END //
 
+CREATE VIEW vw_GetCities AS SELECT City_Id AS Id, Name FROM tbl_City //
+
+CREATE VIEW vw_GetUserType AS SELECT UserType_Id AS Id, Name FROM tbl_UserType //
+
+CREATE PROCEDURE sp_GetUsersTypeWise(IN p_UserType_Id INT)
+BEGIN
+  SELECT UserProfile_Id, Name, Mobile, sUser_Id
+  FROM tbl_UserProfile
+  WHERE UserType_Id = p_UserType_Id AND isActive = 1
+  ORDER BY Name;
+END //
+
+-- -2: the mobile number is taken; -3: the user name is taken; else the new UserProfile_Id.
+-- The user name is the short name when one is given, else the mobile number, which is also the
+-- first password. An agent's Agent_Id holds its own UserProfile_Id.
+CREATE PROCEDURE sp_InsertUserProfile(IN p_Name VARCHAR(50), IN p_Mobile VARCHAR(20), IN p_Landline VARCHAR(20),
+  IN p_City_Id INT, IN p_Address TEXT, IN p_CareOf VARCHAR(50), IN p_Agent_Id INT, IN p_Commission DOUBLE,
+  IN p_Image VARCHAR(200), IN p_UserType_Id INT, IN p_CreatedBy INT, IN p_CreatedByUserType INT,
+  IN p_ShopName VARCHAR(100), IN p_ShortName VARCHAR(100))
+BEGIN
+  DECLARE v_User VARCHAR(100) DEFAULT COALESCE(NULLIF(TRIM(p_ShortName), ''), p_Mobile);
+  IF EXISTS (SELECT 1 FROM tbl_UserProfile WHERE Mobile = p_Mobile) THEN
+    SELECT -2 AS Result, 'Duplicate Mobile Number' AS Message;
+  ELSEIF EXISTS (SELECT 1 FROM tbl_UserProfile WHERE sUser_Id = v_User) THEN
+    SELECT -3 AS Result, 'Duplicate sUserId/Username' AS Message;
+  ELSE
+    INSERT INTO tbl_UserProfile (Name, Mobile, Landline, City_Id, Address, ShopName, CareOf, Agent_Id, Commission,
+      Image, UserType_Id, sUser_Id, Password, CreatedBy)
+    VALUES (p_Name, p_Mobile, p_Landline, COALESCE(p_City_Id, 0), p_Address, p_ShopName, p_CareOf, COALESCE(p_Agent_Id, 0),
+      COALESCE(p_Commission, 0), p_Image, p_UserType_Id, v_User, p_Mobile, p_CreatedBy);
+    UPDATE tbl_UserProfile SET Agent_Id = UserProfile_Id WHERE UserProfile_Id = LAST_INSERT_ID() AND UserType_Id = 3;
+    SELECT LAST_INSERT_ID() AS Result, 'Record Submitted Successfully' AS Message;
+  END IF;
+END //
+
+CREATE PROCEDURE sp_UpdateUserProfile(IN p_UserProfile_Id INT, IN p_Name VARCHAR(50), IN p_Mobile VARCHAR(20),
+  IN p_Landline VARCHAR(20), IN p_City_Id INT, IN p_Address TEXT, IN p_CareOf VARCHAR(50), IN p_Agent_Id INT,
+  IN p_Commission DOUBLE, IN p_Image VARCHAR(200), IN p_UserType_Id INT, IN p_ModifiedBy VARCHAR(50))
+BEGIN
+  IF EXISTS (SELECT 1 FROM tbl_UserProfile WHERE Mobile = p_Mobile AND UserProfile_Id <> p_UserProfile_Id) THEN
+    SELECT -2 AS Result, 'Duplicate Mobile Number' AS Message;
+  ELSE
+    UPDATE tbl_UserProfile
+    SET Name = p_Name, Mobile = p_Mobile, Landline = p_Landline, City_Id = COALESCE(p_City_Id, 0), Address = p_Address,
+      CareOf = p_CareOf, Agent_Id = IF(p_UserType_Id = 3, p_UserProfile_Id, COALESCE(p_Agent_Id, 0)),
+      Commission = COALESCE(p_Commission, 0), Image = p_Image, UserType_Id = p_UserType_Id,
+      ModifiedBy = p_ModifiedBy, ModifiedOn = NOW()
+    WHERE UserProfile_Id = p_UserProfile_Id;
+    SELECT p_UserProfile_Id AS Result, 'Record Submitted Successfully' AS Message;
+  END IF;
+END //
+
 DELIMITER ;
 
 -- ---------------------------------------------------------------- seed rows
@@ -96,7 +148,7 @@ VALUES ('Administrator', '03000000000', 5, 'admin', 'admin123', 'setup');
 
 INSERT INTO tbl_Pages (Section, Name, URL) VALUES
   ('General', 'Dashboard', 'General/dashboard.aspx'),
-  ('Account', 'Accounts', 'accounts.aspx'),
+  ('Account', 'Accounts', 'Account/accounts.aspx'),
   ('Account', 'Role Management', 'Account/RoleManagement.aspx'),
   ('Account', 'Allow Jewellers', 'Account/Allow_Jewellers.aspx'),
   ('Account', 'Form Sample', 'Account/FormSample.aspx'),

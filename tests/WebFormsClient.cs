@@ -119,3 +119,10 @@ public class WebFormsClient
         return this;
     }
 }
+
+/// <summary>Where the repository's folders are, for checking files a job saved.</summary>
+public static class Repo
+{
+    public static readonly string Root = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../.."));
+    public static readonly string Src = Path.Combine(Root, "src");
+}
