@@ -177,3 +177,184 @@ INSERT INTO tbl_Pages (Section, Name, URL) VALUES
   ('Reporting', 'Profit and Loss', 'reporting/profitloss.aspx');
 
 INSERT INTO tbl_RoleMember (Page_Id, UserProfile_Id, CreatedBy) SELECT Page_Id, 1, 'setup' FROM tbl_Pages;
+
+-- ---------------------------------------------------------------- stock receiving (issue 5)
+CREATE TABLE tbl_PoductCategory (
+  PC_Id INT AUTO_INCREMENT PRIMARY KEY,
+  Name VARCHAR(50) NOT NULL,
+  isActive TINYINT(1) NOT NULL DEFAULT 1,
+  CreatedBy VARCHAR(50),
+  CreatedOn DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+CREATE TABLE tbl_Product (
+  Product_Id INT AUTO_INCREMENT PRIMARY KEY,
+  ProductCategory_Id INT NOT NULL,
+  Name VARCHAR(50) NOT NULL,
+  Karat VARCHAR(10) NOT NULL,
+  isActive TINYINT(1) NOT NULL DEFAULT 1
+);
+-- A receipt of stock from a supplier: temporary until saved (Status 'Temporary' -> 'Confirmed'),
+-- isDiscarded = 1 when discarded (issue 6).
+CREATE TABLE tbl_ProductReceive (
+  PR_Id INT AUTO_INCREMENT PRIMARY KEY,
+  Supplier_Id INT NOT NULL,
+  InvoiceNumber VARCHAR(30) NOT NULL,
+  ContactType VARCHAR(30),
+  GoldRate INT,
+  ReturnDate VARCHAR(30),
+  StoneToGold TINYINT(1) NOT NULL DEFAULT 0,
+  GrossWeight DECIMAL(18,3) NOT NULL DEFAULT 0,
+  NetWeight DECIMAL(18,3) NOT NULL DEFAULT 0,
+  TotalStoneWeight DECIMAL(18,3) NOT NULL DEFAULT 0,
+  TotalStonePrice DECIMAL(18,0) NOT NULL DEFAULT 0,
+  TotalPure DECIMAL(18,3) NOT NULL DEFAULT 0,
+  Status VARCHAR(20) NOT NULL DEFAULT 'Temporary',
+  isDiscarded TINYINT(1) NOT NULL DEFAULT 0,
+  CreatedBy VARCHAR(50),
+  CreatedOn DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  ModifiedBy VARCHAR(50),
+  ModifiedOn DATETIME
+);
+-- One received item; Barcode is its tag number. isReturned/ReturnedOn set by the stock return (issue 6).
+-- An item is available for sale while its receipt is not discarded, it is not returned, and no
+-- active wholesale line (tbl_SaleDetail.isActive = 1) nor retail line of a not-deleted retail
+-- invoice (tbl_RetailDetail.isActive = 1 and tbl_Retail.isActive = 1) holds it.
+CREATE TABLE tbl_ProductReceivingDetail (
+  PRD_Id INT AUTO_INCREMENT PRIMARY KEY,
+  PR_Id INT NOT NULL,
+  Product_Id INT NOT NULL,
+  Barcode VARCHAR(20),
+  Weight DECIMAL(18,3) NOT NULL DEFAULT 0,
+  NetWeight DECIMAL(18,3) NOT NULL DEFAULT 0,
+  IncludeStoneWeight TINYINT(1) NOT NULL DEFAULT 0,
+  StoneWeight DECIMAL(18,3) NOT NULL DEFAULT 0,
+  StonePrice INT NOT NULL DEFAULT 0,
+  MotiWeight DECIMAL(18,3) NOT NULL DEFAULT 0,
+  MotiPrice INT NOT NULL DEFAULT 0,
+  DiamondWeight DECIMAL(18,3) NOT NULL DEFAULT 0,
+  DiamondPrice INT NOT NULL DEFAULT 0,
+  Ratti DECIMAL(18,3) NOT NULL DEFAULT 0,
+  Pure DECIMAL(18,3) NOT NULL DEFAULT 0,
+  Description TEXT,
+  Image VARCHAR(200),
+  isReturned TINYINT(1) NOT NULL DEFAULT 0,
+  ReturnedOn VARCHAR(30),
+  CreatedBy VARCHAR(50),
+  CreatedOn DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  ModifiedBy VARCHAR(50),
+  ModifiedOn DATETIME
+);
+
+CREATE VIEW vw_GetProductCategory AS SELECT PC_Id AS Id, Name FROM tbl_PoductCategory WHERE isActive = 1;
+
+DELIMITER //
+
+-- An empty name adds nothing.
+CREATE PROCEDURE Insert_Product_Category(IN p_Name VARCHAR(50), IN p_CreatedBy VARCHAR(50))
+BEGIN
+  IF TRIM(COALESCE(p_Name, '')) = '' THEN
+    SELECT 0 AS Result, 'Please Enter Category Name' AS Message;
+  ELSE
+    INSERT INTO tbl_PoductCategory (Name, CreatedBy) VALUES (TRIM(p_Name), p_CreatedBy);
+    SELECT LAST_INSERT_ID() AS Result, 'Category Added Successfully' AS Message;
+  END IF;
+END //
+
+CREATE PROCEDURE sp_GetProducts(IN p_ProductCategory_Id INT)
+BEGIN
+  SELECT Product_Id, Name FROM tbl_Product WHERE ProductCategory_Id = p_ProductCategory_Id AND isActive = 1 ORDER BY Name;
+END //
+
+-- Adds one received item; PR_Id 0 first creates the temporary receipt. Result is the PR_Id.
+-- The item's tag number (Barcode) is 100000 + its PRD_Id.
+CREATE PROCEDURE sp_InsertProductRecevingdetail(IN p_PR_Id VARCHAR(50), IN p_Supplier_Id INT, IN p_InvoiceNumber VARCHAR(30),
+  IN p_ContractType VARCHAR(30), IN p_Product_Id INT, IN p_Weight DECIMAL(18,3), IN p_IncludeStoneWeight TINYINT(1),
+  IN p_StoneWeight DECIMAL(18,3), IN p_StronePrice INT, IN p_MotiWeight DECIMAL(18,3), IN p_MotiPrice INT,
+  IN p_DiamondWeight DECIMAL(18,3), IN p_DiamondPrice INT, IN p_Ratti DECIMAL(18,3), IN p_Pure DECIMAL(18,3),
+  IN p_Description TEXT, IN p_Image VARCHAR(200), IN p_CreatedBy VARCHAR(50))
+BEGIN
+  DECLARE v_PR_Id INT DEFAULT CAST(p_PR_Id AS SIGNED);
+  IF v_PR_Id = 0 THEN
+    INSERT INTO tbl_ProductReceive (Supplier_Id, InvoiceNumber, ContactType, CreatedBy)
+    VALUES (p_Supplier_Id, '', p_ContractType, p_CreatedBy);
+    SET v_PR_Id = LAST_INSERT_ID();
+    UPDATE tbl_ProductReceive SET InvoiceNumber = CONCAT('PR-', LPAD(v_PR_Id, 6, '0')) WHERE PR_Id = v_PR_Id;
+  END IF;
+  INSERT INTO tbl_ProductReceivingDetail (PR_Id, Product_Id, Weight, NetWeight, IncludeStoneWeight, StoneWeight, StonePrice,
+    MotiWeight, MotiPrice, DiamondWeight, DiamondPrice, Ratti, Pure, Description, Image, CreatedBy)
+  VALUES (v_PR_Id, p_Product_Id, p_Weight, p_Weight - (p_MotiWeight + p_StoneWeight), COALESCE(p_IncludeStoneWeight, 0),
+    p_StoneWeight, p_StronePrice, p_MotiWeight, p_MotiPrice, p_DiamondWeight, p_DiamondPrice, p_Ratti, p_Pure,
+    p_Description, p_Image, p_CreatedBy);
+  UPDATE tbl_ProductReceivingDetail SET Barcode = CAST(100000 + PRD_Id AS CHAR) WHERE PRD_Id = LAST_INSERT_ID();
+  SELECT v_PR_Id AS Result, 'Record Added Successfully' AS Message;
+END //
+
+CREATE PROCEDURE sp_UpdateProductRecevingdetail(IN p_PRD_Id VARCHAR(50), IN p_Product_Id INT, IN p_Weight DECIMAL(18,3),
+  IN p_IncludeStoneWeight TINYINT(1), IN p_StoneWeight DECIMAL(18,3), IN p_StonePrice INT, IN p_MotiWeight DECIMAL(18,3),
+  IN p_MotiPrice INT, IN p_DiamondWeight DECIMAL(18,3), IN p_DiamondPrice INT, IN p_Ratti DECIMAL(18,3),
+  IN p_Pure DECIMAL(18,3), IN p_Description TEXT, IN p_Image VARCHAR(200), IN p_ModifyBy VARCHAR(50))
+BEGIN
+  UPDATE tbl_ProductReceivingDetail
+  SET Product_Id = p_Product_Id, Weight = p_Weight, NetWeight = p_Weight - (p_MotiWeight + p_StoneWeight),
+    IncludeStoneWeight = COALESCE(p_IncludeStoneWeight, 0), StoneWeight = p_StoneWeight, StonePrice = p_StonePrice,
+    MotiWeight = p_MotiWeight, MotiPrice = p_MotiPrice, DiamondWeight = p_DiamondWeight, DiamondPrice = p_DiamondPrice,
+    Ratti = p_Ratti, Pure = p_Pure, Description = p_Description, Image = p_Image, ModifiedBy = p_ModifyBy, ModifiedOn = NOW()
+  WHERE PRD_Id = CAST(p_PRD_Id AS SIGNED);
+  IF ROW_COUNT() > 0 THEN
+    SELECT CAST(p_PRD_Id AS SIGNED) AS Result, 'Record Updated Successfully' AS Message;
+  ELSE
+    SELECT 0 AS Result, 'Stock Item Not Found' AS Message;
+  END IF;
+END //
+
+-- Table 0 the receipt's header; table 1 its items, then one row 'Total' with the sums.
+CREATE PROCEDURE sp_GetProductReceived(IN p_PR_Id INT)
+BEGIN
+  SELECT pr.PR_Id, pr.Supplier_Id, u.Name AS SupplierName, pr.ContactType, pr.InvoiceNumber, pr.GoldRate, pr.ReturnDate,
+    pr.StoneToGold, pr.GrossWeight, pr.NetWeight, pr.TotalStoneWeight, pr.TotalStonePrice, pr.TotalPure, pr.Status, pr.CreatedOn
+  FROM tbl_ProductReceive pr LEFT JOIN tbl_UserProfile u ON u.UserProfile_Id = pr.Supplier_Id
+  WHERE pr.PR_Id = p_PR_Id;
+  SELECT * FROM (
+    SELECT d.PRD_Id, d.Barcode, p.Name AS ProductName, d.Weight, d.NetWeight, d.StoneWeight, d.StonePrice, d.MotiWeight,
+      d.MotiPrice, d.DiamondWeight, d.DiamondPrice, d.Ratti, d.Pure, d.Description
+    FROM tbl_ProductReceivingDetail d JOIN tbl_Product p ON p.Product_Id = d.Product_Id
+    WHERE d.PR_Id = p_PR_Id
+    UNION ALL
+    SELECT NULL, NULL, 'Total', SUM(d.Weight), SUM(d.NetWeight), SUM(d.StoneWeight), SUM(d.StonePrice), SUM(d.MotiWeight),
+      SUM(d.MotiPrice), SUM(d.DiamondWeight), SUM(d.DiamondPrice), NULL, SUM(d.Pure), NULL
+    FROM tbl_ProductReceivingDetail d
+    WHERE d.PR_Id = p_PR_Id
+  ) t ORDER BY t.PRD_Id IS NULL, t.PRD_Id;
+END //
+
+CREATE PROCEDURE sp_GetProductReceivingDetailById(IN p_PRD_Id INT)
+BEGIN
+  SELECT d.Weight, d.DiamondWeight, d.DiamondPrice, d.MotiWeight, d.MotiPrice, d.StoneWeight, d.StonePrice, d.Ratti, d.Pure,
+    d.Description, p.ProductCategory_Id, d.Product_Id, d.PRD_Id
+  FROM tbl_ProductReceivingDetail d JOIN tbl_Product p ON p.Product_Id = d.Product_Id
+  WHERE d.PRD_Id = p_PRD_Id;
+END //
+
+-- Save: stores the gold rate, return date, stone-to-gold and totals, and confirms the receipt.
+CREATE PROCEDURE sp_InsertProductReceive(IN p_PR_Id INT, IN p_Supplier_Id INT, IN p_ReturnDate VARCHAR(30), IN p_GoldRate INT,
+  IN p_StoneToGold TINYINT(1), IN p_GrossWeight DECIMAL(18,3), IN p_NetWeight DECIMAL(18,3), IN p_TotalStoneWeight DECIMAL(18,3),
+  IN p_TotalStonePrice DECIMAL(18,0), IN p_TotalPure DECIMAL(18,3), IN p_ModifiedBy VARCHAR(50))
+BEGIN
+  UPDATE tbl_ProductReceive
+  SET ReturnDate = p_ReturnDate, GoldRate = p_GoldRate, StoneToGold = COALESCE(p_StoneToGold, 0), GrossWeight = p_GrossWeight,
+    NetWeight = p_NetWeight, TotalStoneWeight = p_TotalStoneWeight, TotalStonePrice = p_TotalStonePrice, TotalPure = p_TotalPure,
+    Status = 'Confirmed', ModifiedBy = p_ModifiedBy, ModifiedOn = NOW()
+  WHERE PR_Id = p_PR_Id AND isDiscarded = 0;
+  IF ROW_COUNT() > 0 THEN
+    SELECT p_PR_Id AS Result, 'Stock Added Sucessfully' AS Message;
+  ELSE
+    SELECT 0 AS Result, 'Receipt Not Found' AS Message;
+  END IF;
+END //
+
+DELIMITER ;
+
+INSERT INTO tbl_PoductCategory (Name, CreatedBy) VALUES ('Ring', 'setup'), ('Necklace', 'setup'), ('Bangle', 'setup');
+INSERT INTO tbl_Product (ProductCategory_Id, Name, Karat) VALUES
+  (1, 'Ladies Ring', '22K'), (1, 'Gents Ring', '21K'), (2, 'Gold Necklace', '22K'), (2, 'Bridal Set', '22K'),
+  (3, 'Plain Bangle', '21K'), (3, 'Stone Bangle', '18K');

@@ -55,8 +55,7 @@ public class WebFormsClient
         foreach (var (id, value) in values ?? new())
         {
             var name = NameOf(id);
-            var radio = form.Elements.OfType<IHtmlInputElement>().FirstOrDefault(i => i.Id == id && i.Type == "radio");
-            if (radio != null) { fields.RemoveAll(f => f.Key == radio.Name); fields.Add(new(radio.Name, radio.Value)); continue; }
+            if (El(id) is IHtmlInputElement { Type: "radio" } radio) { fields.RemoveAll(f => f.Key == radio.Name); fields.Add(new(radio.Name, radio.Value)); continue; }
             fields.RemoveAll(f => f.Key == name);
             fields.Add(new(name, value));
         }
