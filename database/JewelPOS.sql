@@ -358,3 +358,57 @@ INSERT INTO tbl_PoductCategory (Name, CreatedBy) VALUES ('Ring', 'setup'), ('Nec
 INSERT INTO tbl_Product (ProductCategory_Id, Name, Karat) VALUES
   (1, 'Ladies Ring', '22K'), (1, 'Gents Ring', '21K'), (2, 'Gold Necklace', '22K'), (2, 'Bridal Set', '22K'),
   (3, 'Plain Bangle', '21K'), (3, 'Stone Bangle', '18K');
+
+-- ---------------------------------------------------------------- stock lists and return (issue 6)
+CREATE VIEW vw_GetTemporaryProductReceived AS
+SELECT pr.PR_Id, pr.InvoiceNumber, u.Name AS SupplierName, pr.ContactType,
+  COALESCE(SUM(d.Weight), 0) AS GrossWeight, COALESCE(SUM(d.NetWeight), 0) AS NetWeight, pr.CreatedOn
+FROM tbl_ProductReceive pr
+  LEFT JOIN tbl_UserProfile u ON u.UserProfile_Id = pr.Supplier_Id
+  LEFT JOIN tbl_ProductReceivingDetail d ON d.PR_Id = pr.PR_Id
+WHERE pr.Status = 'Temporary' AND pr.isDiscarded = 0
+GROUP BY pr.PR_Id, pr.InvoiceNumber, u.Name, pr.ContactType, pr.CreatedOn;
+
+CREATE VIEW vw_GetConformedProductReceived AS
+SELECT pr.PR_Id, pr.InvoiceNumber, u.Name AS SupplierName, pr.ContactType, pr.GoldRate, pr.GrossWeight, pr.NetWeight,
+  pr.TotalPure, pr.CreatedOn
+FROM tbl_ProductReceive pr LEFT JOIN tbl_UserProfile u ON u.UserProfile_Id = pr.Supplier_Id
+WHERE pr.Status = 'Confirmed' AND pr.isDiscarded = 0;
+
+DELIMITER //
+
+CREATE PROCEDURE sp_DiscardProductReceived(IN p_PR_Id INT, IN p_ModifiedBy VARCHAR(50))
+BEGIN
+  UPDATE tbl_ProductReceive SET isDiscarded = 1, ModifiedBy = p_ModifiedBy, ModifiedOn = NOW()
+  WHERE PR_Id = p_PR_Id AND isDiscarded = 0;
+  IF ROW_COUNT() > 0 THEN
+    SELECT p_PR_Id AS Result, 'Invoice Discarded Successfully' AS Message;
+  ELSE
+    SELECT 0 AS Result, 'Invoice Not Found' AS Message;
+  END IF;
+END //
+
+-- The item with that tag while it is available: its receipt not discarded and it not returned.
+CREATE PROCEDURE sp_GetProductusingBarcode(IN p_Barcode VARCHAR(20))
+BEGIN
+  SELECT d.PRD_Id, d.Product_Id, p.Name AS ProductName, d.Pure, d.Weight, d.NetWeight, d.DiamondWeight, d.DiamondPrice,
+    d.MotiWeight, d.MotiPrice, d.StoneWeight, d.StonePrice, d.Ratti, d.Description, p.Karat
+  FROM tbl_ProductReceivingDetail d
+    JOIN tbl_ProductReceive pr ON pr.PR_Id = d.PR_Id
+    JOIN tbl_Product p ON p.Product_Id = d.Product_Id
+  WHERE d.Barcode = p_Barcode AND pr.isDiscarded = 0 AND d.isReturned = 0;
+END //
+
+-- Marks an item returned to its supplier on the given date.
+CREATE PROCEDURE sp_ReturnProduct(IN p_PRD_Id INT, IN p_ReturnDate VARCHAR(30), IN p_ModifiedBy VARCHAR(50))
+BEGIN
+  UPDATE tbl_ProductReceivingDetail SET isReturned = 1, ReturnedOn = p_ReturnDate, ModifiedBy = p_ModifiedBy, ModifiedOn = NOW()
+  WHERE PRD_Id = p_PRD_Id AND isReturned = 0;
+  IF ROW_COUNT() > 0 THEN
+    SELECT p_PRD_Id AS Result, 'Stock Returned Successfully' AS Message;
+  ELSE
+    SELECT 0 AS Result, 'Stock Item Not Found' AS Message;
+  END IF;
+END //
+
+DELIMITER ;

@@ -109,6 +109,11 @@ public class WebFormsClient
     public List<string[]> Rows(string id) =>
         El(id)?.QuerySelectorAll("tr").Skip(1).Select(r => r.QuerySelectorAll("td").Select(c => c.TextContent.Trim()).ToArray()).ToList() ?? new();
 
+    /// <summary>The name of the button with the caption in the grid row holding the text.</summary>
+    public string RowButton(string grid, string rowText, string caption) =>
+        El(grid).QuerySelectorAll("tr").First(r => r.QuerySelectorAll("td").Any(c => c.TextContent.Trim() == rowText))
+            .QuerySelectorAll("input").First(i => i.GetAttribute("value") == caption).GetAttribute("name");
+
     WebFormsClient Load(HttpResponseMessage response)
     {
         Html = response.Content.ReadAsStringAsync().Result;

@@ -121,6 +121,11 @@ namespace Garnodex.BLL
         {
             return SDAL.DiscardProductReceive(PR_Id, ModifiedBy);
         }
+
+        public Response ReturnProduct(int PRD_Id, string ReturnDate, string ModifiedBy)
+        {
+            return SDAL.ReturnProduct(PRD_Id, ReturnDate, ModifiedBy);
+        }
         /// <summary>
         /// Adds the scanned item to the list only when the barcode finds a row whose PRD_id is not
         /// already listed; otherwise the list stays as it is.

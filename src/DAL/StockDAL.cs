@@ -360,5 +360,42 @@ namespace Garnodex.DAL
 
             return response;
         }
+
+        /// <summary>
+        /// Marks one received item returned to its supplier on the given date.
+        /// </summary>
+        public Response ReturnProduct(int PRD_Id, string ReturnDate, string ModifiedBy)
+        {
+            Response response = new Response();
+            try
+            {
+                cmd.Parameters.Clear();
+                cmd.CommandText = "sp_ReturnProduct";
+                cmd.CommandType = CommandType.StoredProcedure;
+                cmd.Connection = con;
+                con.Open();
+
+                cmd.Parameters.Add("@PRD_Id", SqlDbType.Int).Value = PRD_Id;
+                cmd.Parameters.Add("@ReturnDate", SqlDbType.VarChar, 30).Value = ReturnDate;
+                cmd.Parameters.Add("@ModifiedBy", SqlDbType.VarChar, 50).Value = ModifiedBy;
+
+                using (SqlDataReader dr = cmd.ExecuteReader())
+                {
+                    while (dr.Read())
+                    {
+                        response.ResponseId = Convert.ToInt32(dr["Result"].ToString());
+                        response.Message = dr["Message"].ToString();
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                response.ResponseId = 0;
+                response.Message = ex.Message;
+            }
+            finally { con.Close(); }
+
+            return response;
+        }
     }
 }

@@ -55,7 +55,7 @@ namespace Garnodex.View.Stock
                 // Get the row index from the command argument  
                 int rowIndex = Convert.ToInt32(e.CommandArgument);
 
-                Response.Redirect($"AddStock.aspx?Id={rowIndex}");
+                Response.Redirect($"add_stock.aspx?Id={rowIndex}");
             }
         }
     }

@@ -69,7 +69,14 @@ namespace Garnodex.View.Stock
 
         protected void btn_Processed_Click(object sender, EventArgs e)
         {
-
+            List<ProductReceivingDetailModel> products = (List<ProductReceivingDetailModel>)ViewState["Products"] ?? new List<ProductReceivingDetailModel>();
+            foreach (ProductReceivingDetailModel product in products)
+            {
+                BLL.ReturnProduct(product.PRD_Id, date.Value, Session["sUserId"].ToString());
+            }
+            ViewState["Products"] = null;
+            dgv_ProductDetail.DataSource = null;
+            dgv_ProductDetail.DataBind();
         }
     }
 }

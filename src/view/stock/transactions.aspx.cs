@@ -54,7 +54,7 @@ namespace Garnodex.view.stock
             {
 
                 int PrId = Convert.ToInt32(e.CommandArgument);
-                Response.Redirect("AddStock.aspx?Id=" + PrId.ToString());
+                Response.Redirect("add_stock.aspx?Id=" + PrId.ToString());
             }
         }
 
