@@ -177,3 +177,43 @@ INSERT INTO tbl_Pages (Section, Name, URL) VALUES
   ('Reporting', 'Profit and Loss', 'reporting/profitloss.aspx');
 
 INSERT INTO tbl_RoleMember (Page_Id, UserProfile_Id, CreatedBy) SELECT Page_Id, 1, 'setup' FROM tbl_Pages;
+
+-- ---------------------------------------------------------------- ledger (issue 10)
+CREATE TABLE tbl_Ledger (
+  Ledger_Id INT AUTO_INCREMENT PRIMARY KEY,
+  UserProfile_Id INT NOT NULL,
+  Cash_In DECIMAL(18,0) NOT NULL DEFAULT 0,
+  Cash_Out DECIMAL(18,0) NOT NULL DEFAULT 0,
+  Gold_In DECIMAL(18,3) NOT NULL DEFAULT 0,
+  Gold_Out DECIMAL(18,3) NOT NULL DEFAULT 0,
+  Description TEXT,
+  CreatedBy VARCHAR(50),
+  CreatedOn DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+DELIMITER //
+
+-- The amounts arrive as the page's text; an empty one counts as 0. 0: no such account.
+CREATE PROCEDURE insertledger(IN p_UserProfile_Id INT, IN p_Cash_In VARCHAR(50), IN p_Cash_Out VARCHAR(50),
+  IN p_Gold_In VARCHAR(50), IN p_Gold_Out VARCHAR(50), IN p_Dsecription TEXT, IN p_CreatedBy VARCHAR(50))
+BEGIN
+  IF NOT EXISTS (SELECT 1 FROM tbl_UserProfile u WHERE u.UserProfile_Id = p_UserProfile_Id) THEN
+    SELECT 0 AS Result, 'Please Select Account' AS Message;
+  ELSE
+    INSERT INTO tbl_Ledger (UserProfile_Id, Cash_In, Cash_Out, Gold_In, Gold_Out, Description, CreatedBy)
+    VALUES (p_UserProfile_Id, COALESCE(NULLIF(TRIM(p_Cash_In), ''), 0), COALESCE(NULLIF(TRIM(p_Cash_Out), ''), 0),
+      COALESCE(NULLIF(TRIM(p_Gold_In), ''), 0), COALESCE(NULLIF(TRIM(p_Gold_Out), ''), 0), p_Dsecription, p_CreatedBy);
+    SELECT LAST_INSERT_ID() AS Result, 'Record Submitted Successfully' AS Message;
+  END IF;
+END //
+
+-- An account's entries, oldest first.
+CREATE PROCEDURE GetLedgerDetail(IN p_Userprofile_Id INT)
+BEGIN
+  SELECT l.CreatedOn AS Date, l.Description, l.Cash_In, l.Cash_Out, l.Gold_In, l.Gold_Out
+  FROM tbl_Ledger l
+  WHERE l.UserProfile_Id = p_Userprofile_Id
+  ORDER BY l.CreatedOn, l.Ledger_Id;
+END //
+
+DELIMITER ;
