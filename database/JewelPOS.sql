@@ -177,3 +177,98 @@ INSERT INTO tbl_Pages (Section, Name, URL) VALUES
   ('Reporting', 'Profit and Loss', 'reporting/profitloss.aspx');
 
 INSERT INTO tbl_RoleMember (Page_Id, UserProfile_Id, CreatedBy) SELECT Page_Id, 1, 'setup' FROM tbl_Pages;
+
+-- ---------------------------------------------------------------- staff access: roles and allowed jewellers (issue 11)
+CREATE TABLE tbl_AllowJeweller (
+  AllowJeweller_Id INT AUTO_INCREMENT PRIMARY KEY,
+  UserProfile_Id INT NOT NULL,   -- the salesman
+  Jeweller_Id INT NOT NULL,
+  isActive TINYINT(1) NOT NULL DEFAULT 1,
+  CreatedBy VARCHAR(50),
+  CreatedOn DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  ModifiedBy VARCHAR(50),
+  ModifiedOn DATETIME
+);
+
+DELIMITER //
+
+CREATE PROCEDURE sp_GetUnAssignedRole(IN p_UserProfile_Id INT)
+BEGIN
+  SELECT p.Page_Id AS Id, p.Name
+  FROM tbl_Pages p
+  WHERE NOT EXISTS (SELECT 1 FROM tbl_RoleMember r WHERE r.Page_Id = p.Page_Id AND r.UserProfile_Id = p_UserProfile_Id)
+  ORDER BY p.Section, p.Page_Id;
+END //
+
+CREATE PROCEDURE sp_GetAssignedUserRole(IN p_UserProfile_Id INT)
+BEGIN
+  SELECT r.RoleMember_Id, p.Name AS Page, p.Section, IF(r.isActive = 1, 'Active', 'Deactive') AS Status
+  FROM tbl_RoleMember r JOIN tbl_Pages p ON p.Page_Id = r.Page_Id
+  WHERE r.UserProfile_Id = p_UserProfile_Id
+  ORDER BY p.Section, p.Page_Id;
+END //
+
+CREATE PROCEDURE spAssignRole(IN p_Page_Id INT, IN p_UserProfile_Id INT, IN p_CreatedBy VARCHAR(50))
+BEGIN
+  IF COALESCE(p_Page_Id, 0) <= 0 OR COALESCE(p_UserProfile_Id, 0) <= 0 THEN
+    SELECT 0 AS Result, 'Please select the user and the page' AS Message;
+  ELSEIF EXISTS (SELECT 1 FROM tbl_RoleMember r WHERE r.Page_Id = p_Page_Id AND r.UserProfile_Id = p_UserProfile_Id) THEN
+    SELECT -1 AS Result, 'This page is already assigned to the user' AS Message;
+  ELSE
+    INSERT INTO tbl_RoleMember (Page_Id, UserProfile_Id, CreatedBy) VALUES (p_Page_Id, p_UserProfile_Id, p_CreatedBy);
+    SELECT LAST_INSERT_ID() AS Result, 'Role Assigned Successfully' AS Message;
+  END IF;
+END //
+
+CREATE PROCEDURE sp_UpdateAssignRole(IN p_RoleMember_Id INT, IN p_RoleStatus TINYINT(1), IN p_ModifiedBy VARCHAR(50))
+BEGIN
+  IF NOT EXISTS (SELECT 1 FROM tbl_RoleMember r WHERE r.RoleMember_Id = p_RoleMember_Id) THEN
+    SELECT 0 AS Result, 'Role not found' AS Message;
+  ELSE
+    UPDATE tbl_RoleMember r SET r.isActive = p_RoleStatus, r.ModifiedBy = p_ModifiedBy, r.ModifiedOn = NOW()
+    WHERE r.RoleMember_Id = p_RoleMember_Id;
+    SELECT p_RoleMember_Id AS Result, IF(p_RoleStatus = 1, 'Role Activated', 'Role Deactivated') AS Message;
+  END IF;
+END //
+
+CREATE PROCEDURE sp_GetUnAssignedJeweller(IN p_UserProfile_Id INT)
+BEGIN
+  SELECT u.UserProfile_Id AS Id, u.Name
+  FROM tbl_UserProfile u
+  WHERE u.UserType_Id = 2 AND u.isActive = 1
+    AND NOT EXISTS (SELECT 1 FROM tbl_AllowJeweller a WHERE a.Jeweller_Id = u.UserProfile_Id AND a.UserProfile_Id = p_UserProfile_Id)
+  ORDER BY u.Name;
+END //
+
+CREATE PROCEDURE GET_Assigned_Jewellers(IN p_User_Profile_Id INT)
+BEGIN
+  SELECT a.AllowJeweller_Id, u.Name, IF(a.isActive = 1, 'Active', 'Deactive') AS Status
+  FROM tbl_AllowJeweller a JOIN tbl_UserProfile u ON u.UserProfile_Id = a.Jeweller_Id
+  WHERE a.UserProfile_Id = p_User_Profile_Id
+  ORDER BY u.Name;
+END //
+
+CREATE PROCEDURE sp_AssignJewellerToSaleman(IN p_UserProfile_Id INT, IN p_Jeweller_Id INT, IN p_CreatedBy VARCHAR(50))
+BEGIN
+  IF COALESCE(p_UserProfile_Id, 0) <= 0 OR COALESCE(p_Jeweller_Id, 0) <= 0 THEN
+    SELECT 0 AS Result, 'Please select the sales person and the jeweller' AS Message;
+  ELSEIF EXISTS (SELECT 1 FROM tbl_AllowJeweller a WHERE a.UserProfile_Id = p_UserProfile_Id AND a.Jeweller_Id = p_Jeweller_Id) THEN
+    SELECT -1 AS Result, 'This jeweller is already assigned to the sales person' AS Message;
+  ELSE
+    INSERT INTO tbl_AllowJeweller (UserProfile_Id, Jeweller_Id, CreatedBy) VALUES (p_UserProfile_Id, p_Jeweller_Id, p_CreatedBy);
+    SELECT LAST_INSERT_ID() AS Result, 'Jeweller Assigned Successfully' AS Message;
+  END IF;
+END //
+
+CREATE PROCEDURE sp_UpdateAssignJeweller(IN p_AllowJeweller_Id INT, IN p_RoleStatus TINYINT(1), IN p_ModifiedBy VARCHAR(50))
+BEGIN
+  IF NOT EXISTS (SELECT 1 FROM tbl_AllowJeweller a WHERE a.AllowJeweller_Id = p_AllowJeweller_Id) THEN
+    SELECT 0 AS Result, 'Jeweller assignment not found' AS Message;
+  ELSE
+    UPDATE tbl_AllowJeweller a SET a.isActive = p_RoleStatus, a.ModifiedBy = p_ModifiedBy, a.ModifiedOn = NOW()
+    WHERE a.AllowJeweller_Id = p_AllowJeweller_Id;
+    SELECT p_AllowJeweller_Id AS Result, IF(p_RoleStatus = 1, 'Jeweller Activated', 'Jeweller Deactivated') AS Message;
+  END IF;
+END //
+
+DELIMITER ;
