@@ -388,7 +388,8 @@ BEGIN
   END IF;
 END //
 
--- The item with that tag while it is available: its receipt not discarded and it not returned.
+-- The item with that tag while it is available: its receipt not discarded, it not returned, and no
+-- active wholesale line holding it.
 CREATE PROCEDURE sp_GetProductusingBarcode(IN p_Barcode VARCHAR(20))
 BEGIN
   SELECT d.PRD_Id, d.Product_Id, p.Name AS ProductName, d.Pure, d.Weight, d.NetWeight, d.DiamondWeight, d.DiamondPrice,
@@ -396,7 +397,8 @@ BEGIN
   FROM tbl_ProductReceivingDetail d
     JOIN tbl_ProductReceive pr ON pr.PR_Id = d.PR_Id
     JOIN tbl_Product p ON p.Product_Id = d.Product_Id
-  WHERE d.Barcode = p_Barcode AND pr.isDiscarded = 0 AND d.isReturned = 0;
+  WHERE d.Barcode = p_Barcode AND pr.isDiscarded = 0 AND d.isReturned = 0
+    AND NOT EXISTS (SELECT 1 FROM tbl_SaleDetail sd WHERE sd.PRD_Id = d.PRD_Id AND sd.isActive = 1);
 END //
 
 -- Marks an item returned to its supplier on the given date.
@@ -544,6 +546,92 @@ BEGIN
     WHERE a.AllowJeweller_Id = p_AllowJeweller_Id;
     SELECT p_AllowJeweller_Id AS Result, IF(p_RoleStatus = 1, 'Jeweller Activated', 'Jeweller Deactivated') AS Message;
   END IF;
+END //
+
+DELIMITER ;
+
+-- ---------------------------------------------------------------- wholesale (issue 7)
+CREATE TABLE tbl_Sale (
+  Sale_Id INT AUTO_INCREMENT PRIMARY KEY,
+  UserProfile_Id INT NOT NULL,
+  InvoiceNumber VARCHAR(30) NOT NULL,
+  SaleType VARCHAR(20),
+  isActive TINYINT(1) NOT NULL DEFAULT 1,
+  CreatedBy VARCHAR(50),
+  CreatedOn DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  ModifiedBy VARCHAR(50),
+  ModifiedOn DATETIME
+);
+CREATE TABLE tbl_SaleDetail (
+  SD_Id INT AUTO_INCREMENT PRIMARY KEY,
+  Sale_Id INT NOT NULL,
+  PRD_Id INT NOT NULL,
+  Product_Id INT NOT NULL,
+  Weight DECIMAL(18,3) NOT NULL DEFAULT 0,
+  NetWeight DECIMAL(18,3) NOT NULL DEFAULT 0,
+  StoneWeight DECIMAL(18,3) NOT NULL DEFAULT 0,
+  StonePrice INT NOT NULL DEFAULT 0,
+  MotiWeight DECIMAL(18,3) NOT NULL DEFAULT 0,
+  MotiPrice INT NOT NULL DEFAULT 0,
+  DiamondWeight DECIMAL(18,3) NOT NULL DEFAULT 0,
+  DiamondPrice INT NOT NULL DEFAULT 0,
+  Polish DECIMAL(18,3) NOT NULL DEFAULT 0,
+  Ratti DECIMAL(18,3) NOT NULL DEFAULT 0,
+  Pure DECIMAL(18,3) NOT NULL DEFAULT 0,
+  Description TEXT,
+  Image VARCHAR(200),
+  isActive TINYINT(1) NOT NULL DEFAULT 1,
+  CreatedBy VARCHAR(50),
+  CreatedOn DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+DELIMITER //
+
+-- Adds one item to a wholesale; Sale_Id 0 first creates the sale for the jeweller. Result is the Sale_Id.
+CREATE PROCEDURE sp_InsertSaleDetail(IN p_Sale_Id VARCHAR(50), IN p_PRD_Id VARCHAR(50), IN p_UserProfile_Id INT,
+  IN p_InvoiceNumber VARCHAR(30), IN p_SaleType VARCHAR(20), IN p_Product_Id INT, IN p_Weight DECIMAL(18,3),
+  IN p_StoneWeight DECIMAL(18,3), IN p_StonePrice INT, IN p_MotiWeight DECIMAL(18,3), IN p_MotiPrice INT,
+  IN p_DiamondWeight DECIMAL(18,3), IN p_DiamondPrice INT, IN p_Description TEXT, IN p_Image VARCHAR(200),
+  IN p_CreatedBy VARCHAR(50), IN p_Polish DECIMAL(18,3), IN p_Pure DECIMAL(18,3), IN p_Ratti DECIMAL(18,3))
+BEGIN
+  DECLARE v_Sale_Id INT DEFAULT CAST(p_Sale_Id AS SIGNED);
+  IF v_Sale_Id = 0 THEN
+    INSERT INTO tbl_Sale (UserProfile_Id, InvoiceNumber, SaleType, CreatedBy) VALUES (p_UserProfile_Id, '', p_SaleType, p_CreatedBy);
+    SET v_Sale_Id = LAST_INSERT_ID();
+    UPDATE tbl_Sale SET InvoiceNumber = CONCAT('WS-', LPAD(v_Sale_Id, 6, '0')) WHERE Sale_Id = v_Sale_Id;
+  END IF;
+  INSERT INTO tbl_SaleDetail (Sale_Id, PRD_Id, Product_Id, Weight, NetWeight, StoneWeight, StonePrice, MotiWeight, MotiPrice,
+    DiamondWeight, DiamondPrice, Polish, Ratti, Pure, Description, Image, CreatedBy)
+  VALUES (v_Sale_Id, CAST(p_PRD_Id AS SIGNED), p_Product_Id, p_Weight, p_Weight - (p_MotiWeight + p_StoneWeight), p_StoneWeight,
+    p_StonePrice, p_MotiWeight, p_MotiPrice, p_DiamondWeight, p_DiamondPrice, COALESCE(p_Polish, 0), p_Ratti, p_Pure,
+    p_Description, p_Image, p_CreatedBy);
+  SELECT v_Sale_Id AS Result, 'Record Added Successfully' AS Message;
+END //
+
+-- Table 0 the sale's header; table 1 its active lines, then one row 'Total' with the sums.
+CREATE PROCEDURE sp_GetSaleInvoice(IN p_Sale_Id INT)
+BEGIN
+  SELECT s.Sale_Id, s.InvoiceNumber, s.UserProfile_Id, u.Name AS JewellerName, s.SaleType, s.CreatedOn
+  FROM tbl_Sale s LEFT JOIN tbl_UserProfile u ON u.UserProfile_Id = s.UserProfile_Id
+  WHERE s.Sale_Id = p_Sale_Id;
+  SELECT * FROM (
+    SELECT sd.SD_Id, sd.PRD_Id, p.Name AS ProductName, sd.Weight, sd.NetWeight, sd.StoneWeight, sd.StonePrice, sd.MotiWeight,
+      sd.MotiPrice, sd.DiamondWeight, sd.DiamondPrice, sd.Ratti, sd.Pure
+    FROM tbl_SaleDetail sd JOIN tbl_Product p ON p.Product_Id = sd.Product_Id
+    WHERE sd.Sale_Id = p_Sale_Id AND sd.isActive = 1
+    UNION ALL
+    SELECT NULL, NULL, 'Total', SUM(sd.Weight), SUM(sd.NetWeight), SUM(sd.StoneWeight), SUM(sd.StonePrice), SUM(sd.MotiWeight),
+      SUM(sd.MotiPrice), SUM(sd.DiamondWeight), SUM(sd.DiamondPrice), NULL, SUM(sd.Pure)
+    FROM tbl_SaleDetail sd
+    WHERE sd.Sale_Id = p_Sale_Id AND sd.isActive = 1
+  ) t ORDER BY t.SD_Id IS NULL, t.SD_Id;
+END //
+
+CREATE PROCEDURE sp_GetSaleDetailById(IN p_SaleDetail_Id INT)
+BEGIN
+  SELECT sd.Weight, sd.DiamondWeight, sd.DiamondPrice, sd.MotiWeight, sd.MotiPrice, sd.StoneWeight, sd.StonePrice, sd.PRD_Id
+  FROM tbl_SaleDetail sd
+  WHERE sd.SD_Id = p_SaleDetail_Id;
 END //
 
 DELIMITER ;

@@ -40,5 +40,10 @@ namespace Garnodex.BLL
         {
             return SDAL.GetSaleDetailById(_saleDetailId);
         }
+
+        public Response DeleteRecord(string SD_Id)
+        {
+            return new RetailDAL().DeleteRecord(SD_Id);
+        }
     }
 }

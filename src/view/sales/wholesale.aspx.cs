@@ -195,6 +195,9 @@ namespace Garnodex.view.sales
 
         protected void btn_Delete_Click(object sender, EventArgs e)
         {
+            BLL.DeleteRecord(ViewState["SD_Id"].ToString());
+            dgv_WholeSaleitem.DataSource = BLL.GetSaleInvoice((int)ViewState["Sale_Id"]).Tables[1];
+            dgv_WholeSaleitem.DataBind();
         }
     }
 }
