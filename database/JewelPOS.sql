@@ -396,7 +396,8 @@ BEGIN
   FROM tbl_ProductReceivingDetail d
     JOIN tbl_ProductReceive pr ON pr.PR_Id = d.PR_Id
     JOIN tbl_Product p ON p.Product_Id = d.Product_Id
-  WHERE d.Barcode = p_Barcode AND pr.isDiscarded = 0 AND d.isReturned = 0;
+  WHERE d.Barcode = p_Barcode AND pr.isDiscarded = 0 AND d.isReturned = 0
+    AND NOT EXISTS (SELECT 1 FROM tbl_RetailDetail rd JOIN tbl_Retail r ON r.Retail_Id = rd.Retail_Id WHERE rd.PRD_Id = d.PRD_Id AND rd.isActive = 1 AND r.isActive = 1);
 END //
 
 -- Marks an item returned to its supplier on the given date.
@@ -544,6 +545,142 @@ BEGIN
     WHERE a.AllowJeweller_Id = p_AllowJeweller_Id;
     SELECT p_AllowJeweller_Id AS Result, IF(p_RoleStatus = 1, 'Jeweller Activated', 'Jeweller Deactivated') AS Message;
   END IF;
+END //
+
+DELIMITER ;
+
+-- ---------------------------------------------------------------- retail sale and receipt (issue 8)
+-- isSaved = 1 once Save Invoice stored it; isActive = 0 when deleted (issue 9).
+CREATE TABLE tbl_Retail (
+  Retail_Id INT AUTO_INCREMENT PRIMARY KEY,
+  InvoiceNumber VARCHAR(30) NOT NULL,
+  Customer_Id INT NOT NULL DEFAULT 0,
+  Name VARCHAR(50),
+  Mobile VARCHAR(50),
+  Email VARCHAR(50),
+  TotalCash DECIMAL(18,0) NOT NULL DEFAULT 0,
+  Recivedcash DECIMAL(18,0) NOT NULL DEFAULT 0,
+  BalCash DECIMAL(18,0) NOT NULL DEFAULT 0,
+  isSaved TINYINT(1) NOT NULL DEFAULT 0,
+  isActive TINYINT(1) NOT NULL DEFAULT 1,
+  CreatedBy VARCHAR(50),
+  CreatedOn DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  ModifiedBy VARCHAR(50),
+  ModifiedOn DATETIME
+);
+CREATE TABLE tbl_RetailDetail (
+  RD_Id INT AUTO_INCREMENT PRIMARY KEY,
+  Retail_Id INT NOT NULL,
+  PRD_Id INT NOT NULL,
+  Product_Id INT NOT NULL,
+  ArticleNumber VARCHAR(20) NOT NULL,
+  Karat VARCHAR(10),
+  RatePerGram DECIMAL(18,0) NOT NULL DEFAULT 0,
+  Weight DECIMAL(18,3) NOT NULL DEFAULT 0,
+  StoneWeight DECIMAL(18,3) NOT NULL DEFAULT 0,
+  StonePrice INT NOT NULL DEFAULT 0,
+  MotiWeight DECIMAL(18,3) NOT NULL DEFAULT 0,
+  MotiPrice INT NOT NULL DEFAULT 0,
+  DiamondWeight DECIMAL(18,3) NOT NULL DEFAULT 0,
+  DiamondPrice INT NOT NULL DEFAULT 0,
+  Polish DECIMAL(18,3) NOT NULL DEFAULT 0,
+  NetWeight DECIMAL(18,3) NOT NULL DEFAULT 0,
+  MakingCharges DECIMAL(18,0) NOT NULL DEFAULT 0,
+  Discount DECIMAL(18,0) NOT NULL DEFAULT 0,
+  GoldCost DECIMAL(18,0) NOT NULL DEFAULT 0,
+  NetPrice DECIMAL(18,0) NOT NULL DEFAULT 0,
+  Description TEXT,
+  Image VARCHAR(200),
+  isActive TINYINT(1) NOT NULL DEFAULT 1,
+  CreatedBy VARCHAR(50),
+  CreatedOn DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+DELIMITER //
+
+-- Adds the item with that tag to the invoice; Retail_Id 0 first creates the invoice header with
+-- its number. Result is the Retail_Id. 0: the tag is not an available item.
+CREATE PROCEDURE sp_InsertRetailDetail(IN p_Retail_Id VARCHAR(50), IN p_InvoiceNumber VARCHAR(30), IN p_Product_Id INT,
+  IN p_Weight DECIMAL(18,3), IN p_StoneWeight DECIMAL(18,3), IN p_StonePrice INT, IN p_MotiWeight DECIMAL(18,3),
+  IN p_MotiPrice INT, IN p_Makingcharges DECIMAL(18,3), IN p_Description TEXT, IN p_Image VARCHAR(200),
+  IN p_CreatedBy VARCHAR(50), IN p_Polish DECIMAL(18,3), IN p_Discount DECIMAL(18,3), IN p_ArticleNumber VARCHAR(20),
+  IN p_DiamondWeight DECIMAL(18,3), IN p_DiamondPrice INT, IN p_Karat VARCHAR(10), IN p_NetWeight DECIMAL(18,3),
+  IN p_NetPrice DECIMAL(18,3), IN p_RatePerGram VARCHAR(50), IN p_GoldCost VARCHAR(50))
+BEGIN
+  DECLARE v_Retail_Id INT DEFAULT CAST(p_Retail_Id AS SIGNED);
+  DECLARE v_PRD_Id INT DEFAULT NULL;
+  SELECT d.PRD_Id INTO v_PRD_Id
+  FROM tbl_ProductReceivingDetail d JOIN tbl_ProductReceive pr ON pr.PR_Id = d.PR_Id
+  WHERE d.Barcode = p_ArticleNumber AND pr.isDiscarded = 0 AND d.isReturned = 0
+    AND NOT EXISTS (SELECT 1 FROM tbl_RetailDetail rd JOIN tbl_Retail r ON r.Retail_Id = rd.Retail_Id
+      WHERE rd.PRD_Id = d.PRD_Id AND rd.isActive = 1 AND r.isActive = 1)
+  LIMIT 1;
+  IF v_PRD_Id IS NULL THEN
+    SELECT 0 AS Result, 'Item Not Available' AS Message;
+  ELSE
+    IF v_Retail_Id = 0 THEN
+      INSERT INTO tbl_Retail (InvoiceNumber, CreatedBy) VALUES ('', p_CreatedBy);
+      SET v_Retail_Id = LAST_INSERT_ID();
+      UPDATE tbl_Retail SET InvoiceNumber = CONCAT('RS-', LPAD(v_Retail_Id, 6, '0')) WHERE Retail_Id = v_Retail_Id;
+    END IF;
+    INSERT INTO tbl_RetailDetail (Retail_Id, PRD_Id, Product_Id, ArticleNumber, Karat, RatePerGram, Weight, StoneWeight,
+      StonePrice, MotiWeight, MotiPrice, DiamondWeight, DiamondPrice, Polish, NetWeight, MakingCharges, Discount, GoldCost,
+      NetPrice, Description, Image, CreatedBy)
+    VALUES (v_Retail_Id, v_PRD_Id, p_Product_Id, p_ArticleNumber, p_Karat, ROUND(CAST(p_RatePerGram AS DECIMAL(18,3))),
+      p_Weight, p_StoneWeight, p_StonePrice, p_MotiWeight, p_MotiPrice, p_DiamondWeight, p_DiamondPrice, p_Polish, p_NetWeight,
+      ROUND(p_Makingcharges), ROUND(p_Discount), ROUND(CAST(p_GoldCost AS DECIMAL(18,3))), ROUND(p_NetPrice), p_Description,
+      p_Image, p_CreatedBy);
+    SELECT v_Retail_Id AS Result, 'Item Added Successfully' AS Message;
+  END IF;
+END //
+
+-- The invoice's lines, then one row 'Total' carrying the sums in NetWeight and NetPrice.
+CREATE PROCEDURE sp_GetRetailDetail(IN p_Retail_Id INT)
+BEGIN
+  SELECT * FROM (
+    SELECT rd.RD_Id, rd.ArticleNumber, p.Name AS ProductName, rd.Karat, rd.Weight, rd.NetWeight, rd.RatePerGram,
+      rd.GoldCost, rd.MakingCharges, rd.Discount, rd.NetPrice
+    FROM tbl_RetailDetail rd JOIN tbl_Product p ON p.Product_Id = rd.Product_Id
+    WHERE rd.Retail_Id = p_Retail_Id AND rd.isActive = 1
+    UNION ALL
+    SELECT NULL, NULL, 'Total', NULL, SUM(rd.Weight), SUM(rd.NetWeight), NULL, SUM(rd.GoldCost), SUM(rd.MakingCharges),
+      SUM(rd.Discount), SUM(rd.NetPrice)
+    FROM tbl_RetailDetail rd
+    WHERE rd.Retail_Id = p_Retail_Id AND rd.isActive = 1
+  ) t ORDER BY t.RD_Id IS NULL, t.RD_Id;
+END //
+
+-- Save Invoice: the customer (0 for a walk-in) or the walk-in's name, contact and cash; marks it saved.
+CREATE PROCEDURE sp_InsertRetailSale(IN p_Retail_Id INT, IN p_Customer_Id INT, IN p_Name VARCHAR(50), IN p_Email VARCHAR(50),
+  IN p_Mobile VARCHAR(50), IN p_TotalAmount VARCHAR(50), IN p_ReceiveCash VARCHAR(50), IN p_BalCash VARCHAR(50),
+  IN p_ModifiedBy VARCHAR(50))
+BEGIN
+  IF NOT EXISTS (SELECT 1 FROM tbl_Retail r WHERE r.Retail_Id = p_Retail_Id AND r.isActive = 1) THEN
+    SELECT 0 AS Result, 'Please Add Items to the Invoice' AS Message;
+  ELSE
+    UPDATE tbl_Retail r
+    SET r.Customer_Id = COALESCE(p_Customer_Id, 0), r.Name = p_Name, r.Email = p_Email, r.Mobile = p_Mobile,
+      r.TotalCash = ROUND(CAST(COALESCE(NULLIF(TRIM(p_TotalAmount), ''), 0) AS DECIMAL(18,3))),
+      r.Recivedcash = ROUND(CAST(COALESCE(NULLIF(TRIM(p_ReceiveCash), ''), 0) AS DECIMAL(18,3))),
+      r.BalCash = ROUND(CAST(COALESCE(NULLIF(TRIM(p_BalCash), ''), 0) AS DECIMAL(18,3))),
+      r.isSaved = 1, r.ModifiedBy = p_ModifiedBy, r.ModifiedOn = NOW()
+    WHERE r.Retail_Id = p_Retail_Id;
+    SELECT p_Retail_Id AS Result, 'Invoice Saved Successfully' AS Message;
+  END IF;
+END //
+
+-- The receipt: one row per line with the invoice's fields.
+CREATE PROCEDURE sp_GetRetailSaleById(IN p_Retail_Id INT)
+BEGIN
+  SELECT r.Retail_Id, r.InvoiceNumber, r.Name, r.Mobile, r.Email, p.Name AS Product, rd.Karat, rd.RatePerGram,
+    1 AS Qunatity, rd.Weight, rd.StoneWeight, rd.MotiWeight, rd.Polish, rd.DiamondWeight, rd.NetWeight, rd.Image,
+    rd.GoldCost, rd.MakingCharges, rd.StonePrice, rd.MotiPrice, rd.DiamondPrice, rd.Discount, rd.NetPrice,
+    r.TotalCash, r.Recivedcash AS RecivedCash, r.BalCash, rd.ArticleNumber, r.CreatedOn
+  FROM tbl_Retail r
+    JOIN tbl_RetailDetail rd ON rd.Retail_Id = r.Retail_Id
+    JOIN tbl_Product p ON p.Product_Id = rd.Product_Id
+  WHERE r.Retail_Id = p_Retail_Id AND r.isActive = 1 AND rd.isActive = 1
+  ORDER BY rd.RD_Id;
 END //
 
 DELIMITER ;
