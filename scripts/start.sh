@@ -8,6 +8,8 @@ root=$(cd "$(dirname "$0")/.." && pwd)
 run="$root/.run"
 [ "$1" = "--fresh" ] && { "$root/scripts/stop.sh" >/dev/null 2>&1 || true; rm -rf "$run"; }
 mkdir -p "$run/zoneinfo" "$run/nginx"
+# Retail saves item images under src/Upload/ (not in git) and does not make the folder itself.
+mkdir -p "$root/src/Upload"
 
 dotnet build "$root/src/Garnodex.csproj" -nologo -v q
 dotnet build "$root/stubs/SqlServerStandIn/SqlServerStandIn.csproj" -c Release -nologo -v q

@@ -14,7 +14,7 @@ namespace Garnodex.View.Sale
             {
                 if (Session["UserProfile_Id"] == null)
                 {
-                    Response.Redirect("Login.aspx");
+                    Response.Redirect("../login.aspx");
                 }
                 string id = Request.QueryString["id"];
                 if (!string.IsNullOrEmpty(id))
@@ -50,7 +50,7 @@ namespace Garnodex.View.Sale
                 txtNetWeight.Text = dataSet.Tables[0].Rows[index]["NetWeight"].ToString();
 
 
-                ViewImage.ImageUrl = "~/upload/" + dataSet.Tables[0].Rows[index]["Image"].ToString();
+                ViewImage.ImageUrl = "~/Upload/" + dataSet.Tables[0].Rows[index]["Image"].ToString();
 
                 txtGoldCost.Text = dataSet.Tables[0].Rows[index]["GoldCost"].ToString();
                 lbl_Making.Text = dataSet.Tables[0].Rows[index]["MakingCharges"].ToString();

@@ -400,7 +400,7 @@ namespace Garnodex.view.sales
 
                  // Built before ViewState is reset below, otherwise the receipt would open with Id
                  // 0.
-                 string Id = "Receipt.aspx?Id=" + ViewState["Retail_Id"]?.ToString();
+                 string Id = "../Sale/Receipt.aspx?Id=" + ViewState["Retail_Id"]?.ToString();
                  string script = "window.open('" + Id + "', '_blank');";
                  // Resetting both keys starts the next invoice with a fresh header.
                  ViewState["Retail_Id"] = 0;
