@@ -16,8 +16,8 @@ public class StockListTests
         var (_, discarded) = StockTests.Receive(b, "4");
         var (_, kept) = StockTests.Receive(b, "6");
         var list = b.Get("/view/stock/transactions.aspx");
-        var invoices = list.Rows("dgv_Temporary").Select(r => r[0]).ToList();
-        var (gone, resumed) = (invoices[1], invoices[0]); // newest first
+        var invoices = list.Rows("dgv_Temporary").Select(r => r[0]).OrderDescending().ToList();
+        var (gone, resumed) = (invoices[1], invoices[0]); // the two newest receipts
 
         list.Post(button: list.RowButton("dgv_Temporary", gone, "Discard"));
         Assert.Equal("Do you Really want to Discard Invoice Number " + gone, list.Text("lbl_Message"));
@@ -38,7 +38,7 @@ public class StockListTests
         var (b, tags) = StockTests.Receive(new WebFormsClient().Login(), "3", "2");
         b.Post(new() { ["txt_GoldRate"] = "190000", ["txt_ReturnDate"] = "2026-12-30" }, "btn_Save");
         b.Get("/view/stock/StockConformTransaction.aspx");
-        var invoice = b.Rows("dgv_ConformTransaction")[0][0];
+        var invoice = b.Rows("dgv_ConformTransaction").Max(r => r[0]); // the newest receipt
 
         b.Post(button: b.RowButton("dgv_ConformTransaction", invoice, "View"));
         Assert.Equal(tags.Append("Total"), b.Rows("dgv_Detail").Select(r => r[0] == "" ? r[1] : r[0]));
