@@ -767,3 +767,47 @@ BEGIN
 END //
 
 DELIMITER ;
+
+-- ---------------------------------------------------------------- retail invoices (issue 9)
+DELIMITER //
+
+-- The saved, not deleted invoices made on those days, then a totals row whose Retail_Id is 99999.
+CREATE PROCEDURE sp_GetRetailDateWise(IN p_From VARCHAR(30), IN p_To VARCHAR(30))
+BEGIN
+  SELECT * FROM (
+    SELECT r.Retail_Id, r.CreatedOn, r.InvoiceNumber, r.Name,
+      (SELECT COALESCE(SUM(rd.Weight), 0) FROM tbl_RetailDetail rd WHERE rd.Retail_Id = r.Retail_Id AND rd.isActive = 1) AS Weight,
+      r.TotalCash
+    FROM tbl_Retail r
+    WHERE r.isSaved = 1 AND r.isActive = 1 AND DATE(r.CreatedOn) BETWEEN p_From AND p_To
+    UNION ALL
+    SELECT 99999, NULL, '', 'Total',
+      (SELECT COALESCE(SUM(rd.Weight), 0) FROM tbl_RetailDetail rd JOIN tbl_Retail r ON r.Retail_Id = rd.Retail_Id
+       WHERE rd.isActive = 1 AND r.isSaved = 1 AND r.isActive = 1 AND DATE(r.CreatedOn) BETWEEN p_From AND p_To),
+      (SELECT COALESCE(SUM(r.TotalCash), 0) FROM tbl_Retail r
+       WHERE r.isSaved = 1 AND r.isActive = 1 AND DATE(r.CreatedOn) BETWEEN p_From AND p_To)
+  ) t ORDER BY t.Retail_Id = 99999, t.Retail_Id;
+END //
+
+-- Deletes an invoice: it leaves the lists and its items are available again.
+CREATE PROCEDURE sp_DeleteRetail(IN p_Retail_Id VARCHAR(10), IN p_ModifyBy VARCHAR(50))
+BEGIN
+  UPDATE tbl_Retail SET isActive = 0, ModifiedBy = p_ModifyBy, ModifiedOn = NOW()
+  WHERE Retail_Id = CAST(p_Retail_Id AS SIGNED) AND isActive = 1;
+  IF ROW_COUNT() > 0 THEN
+    SELECT CAST(p_Retail_Id AS SIGNED) AS Result, 'Invoice Deleted Successfully' AS Message;
+  ELSE
+    SELECT 0 AS Result, 'Invoice Not Found' AS Message;
+  END IF;
+END //
+
+-- Table 0 the invoice's header; table 1 its lines, as sp_GetRetailDetail gives them.
+CREATE PROCEDURE sp_GetRetailSale(IN p_Retail_Id VARCHAR(50))
+BEGIN
+  SELECT r.Retail_Id, r.InvoiceNumber, r.Customer_Id, r.Name, r.Mobile, r.Email, r.Recivedcash, r.BalCash, r.TotalCash
+  FROM tbl_Retail r
+  WHERE r.Retail_Id = CAST(p_Retail_Id AS SIGNED) AND r.isActive = 1;
+  CALL sp_GetRetailDetail(CAST(p_Retail_Id AS SIGNED));
+END //
+
+DELIMITER ;

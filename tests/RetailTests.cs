@@ -8,7 +8,7 @@ public class RetailTests
     static readonly byte[] Image = { 0xFF, 0xD8, 0xFF, 0xE0, 8, 8 };
 
     /// <summary>Searches a tag and adds it to the invoice at the given price, with an image unless none.</summary>
-    static WebFormsClient Add(WebFormsClient b, string tag, string price, bool image = true)
+    internal static WebFormsClient Add(WebFormsClient b, string tag, string price, bool image = true)
     {
         b.Post(new() { ["txtArticle"] = tag }, "btnSearch");
         return b.Post(new() { ["txt_RatePerGram"] = "6000", ["txtMakingCharges"] = "500", ["txt_FinalPrice"] = price }, "btnAddToList",

@@ -124,9 +124,9 @@ namespace Garnodex.View.Sale
 
         protected void btn_EditInvoice_Click(object sender, EventArgs e)
         {
-            string invoiceId = "Retail.aspx?id=" + ViewState["Retail_Id"]?.ToString();
+            string invoiceId = "../sales/retail.aspx?id=" + ViewState["Retail_Id"]?.ToString();
 
-            // JavaScript code to open Retail.aspx in a new tab
+            // JavaScript code to open retail.aspx in a new tab
             string script = $"window.open('{invoiceId}', '_blank');";
 
             // Register the script to execute on the client side when the event occurs

@@ -88,6 +88,7 @@ namespace Garnodex.view.sales
                     txtBalCash.Text = DT.Rows[0]["BalCash"].ToString();
                     txtAmount.Text = DT.Rows[0]["TotalCash"].ToString();
                     btn_SaveInvoice.Text = "Update Invoice";
+                    ViewState["Retail_Id"] = Id;
                 }
 
             }
