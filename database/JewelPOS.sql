@@ -116,6 +116,7 @@ BEGIN
   END IF;
 END //
 
+-- An Update without a new file sends an empty image name; the stored one stays.
 CREATE PROCEDURE sp_UpdateUserProfile(IN p_UserProfile_Id INT, IN p_Name VARCHAR(50), IN p_Mobile VARCHAR(20),
   IN p_Landline VARCHAR(20), IN p_City_Id INT, IN p_Address TEXT, IN p_CareOf VARCHAR(50), IN p_Agent_Id INT,
   IN p_Commission DOUBLE, IN p_Image VARCHAR(200), IN p_UserType_Id INT, IN p_ModifiedBy VARCHAR(50))
@@ -126,7 +127,7 @@ BEGIN
     UPDATE tbl_UserProfile
     SET Name = p_Name, Mobile = p_Mobile, Landline = p_Landline, City_Id = COALESCE(p_City_Id, 0), Address = p_Address,
       CareOf = p_CareOf, Agent_Id = IF(p_UserType_Id = 3, p_UserProfile_Id, COALESCE(p_Agent_Id, 0)),
-      Commission = COALESCE(p_Commission, 0), Image = p_Image, UserType_Id = p_UserType_Id,
+      Commission = COALESCE(p_Commission, 0), Image = IF(COALESCE(p_Image, '') = '', Image, p_Image), UserType_Id = p_UserType_Id,
       ModifiedBy = p_ModifiedBy, ModifiedOn = NOW()
     WHERE UserProfile_Id = p_UserProfile_Id;
     SELECT p_UserProfile_Id AS Result, 'Record Submitted Successfully' AS Message;

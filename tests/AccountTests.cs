@@ -77,5 +77,17 @@ public class AccountTests
         Assert.Contains(b.Options("ddl_existAccount"), o => o.text == $"Supplier Renamed-{mobile}");
         b.Post(new() { ["ddl_existAccount"] = id }, target: "ddl_existAccount");
         Assert.Equal("4", b.Value("DDL_City"));
+
+        // A jeweller's agent survives an Update that changes only the commission.
+        var agent = Unique();
+        Create(b, "3", new() { ["txt_Name"] = "Agent " + agent, ["txt_Mobile"] = agent });
+        var agentId = b.Get(Page).Options("DDl_Agent").Single(o => o.text == "Agent " + agent).value;
+        var jeweller = Unique();
+        Create(b, "2", new() { ["txt_Name"] = "Jeweller", ["txt_Mobile"] = jeweller, ["DDl_Agent"] = agentId });
+        id = b.Options("ddl_existAccount").Single(o => o.text == $"Jeweller-{jeweller}").value;
+        b.Post(new() { ["ddl_existAccount"] = id }, target: "ddl_existAccount");
+        b.Post(new() { ["txt_commission"] = "3" }, "btn_updateAccount");
+        b.Post(new() { ["ddl_existAccount"] = id }, target: "ddl_existAccount");
+        Assert.Equal(("3", agentId), (b.Value("txt_commission"), b.Value("DDl_Agent")));
     }
 }

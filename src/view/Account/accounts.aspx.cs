@@ -173,6 +173,7 @@ namespace Garnodex.view
                 citycol.Visible = true;
                 careofcol.Visible = true;
                 shopnamecol.Visible = true;
+                addrcol.Visible = true;
                 agent_ID_col.Visible = true;
                 Commision_col.Visible = true;
                 referenceIMG_col.Visible = true;
@@ -379,6 +380,10 @@ namespace Garnodex.view
             if (this.addrcol.Visible)
             {
                 obj.Address = txt_address.Text;
+            }
+            if (this.agent_ID_col.Visible)
+            {
+                obj.Agent_Id = Convert.ToInt32(DDl_Agent.SelectedItem.Value);
             }
             if (this.careofcol.Visible)
             {
