@@ -341,6 +341,11 @@ CREATE PROCEDURE sp_InsertProductReceive(IN p_PR_Id INT, IN p_Supplier_Id INT, I
   IN p_StoneToGold TINYINT(1), IN p_GrossWeight DECIMAL(18,3), IN p_NetWeight DECIMAL(18,3), IN p_TotalStoneWeight DECIMAL(18,3),
   IN p_TotalStonePrice DECIMAL(18,0), IN p_TotalPure DECIMAL(18,3), IN p_ModifiedBy VARCHAR(50))
 BEGIN
+  -- The totals are the sums of the receipt's lines; the page's running totals miss the lines of a resumed receipt.
+  SELECT COALESCE(SUM(Weight), 0), COALESCE(SUM(NetWeight), 0), COALESCE(SUM(StoneWeight), 0), COALESCE(SUM(StonePrice), 0),
+    COALESCE(SUM(Pure), 0)
+  INTO p_GrossWeight, p_NetWeight, p_TotalStoneWeight, p_TotalStonePrice, p_TotalPure
+  FROM tbl_ProductReceivingDetail WHERE PR_Id = p_PR_Id;
   UPDATE tbl_ProductReceive
   SET ReturnDate = p_ReturnDate, GoldRate = p_GoldRate, StoneToGold = COALESCE(p_StoneToGold, 0), GrossWeight = p_GrossWeight,
     NetWeight = p_NetWeight, TotalStoneWeight = p_TotalStoneWeight, TotalStonePrice = p_TotalStonePrice, TotalPure = p_TotalPure,

@@ -69,10 +69,32 @@ public class StockTests
     }
 
     [Fact]
-    public void Adding_without_a_supplier_is_refused()
+    public void A_one_item_receipt_is_saved_and_a_resumed_one_totals_all_its_lines()
     {
-        var b = new WebFormsClient().Login().Get("/view/stock/add_stock.aspx");
-        b.Post(new() { ["rbtn_Purchase"] = "on" }, target: "DDL_Category");
+        var (b, _) = Receive(new WebFormsClient().Login(), "10");
+        b.Post(new() { ["txt_GoldRate"] = "200000", ["txt_ReturnDate"] = "2026-12-31" }, "btn_Save");
+        Assert.Equal("Stock Added Sucessfully", b.Text("lbl_Message"));
+
+        Receive(b, "20.24");
+        b.Get("/view/stock/transactions.aspx");
+        var invoice = b.Rows("dgv_Temporary").Max(r => r[0]); // the newest receipt
+        b.Post(button: b.RowButton("dgv_Temporary", invoice, "Edit"));
+        AddItem(b, "2", new() { ["txt_stoneWeight"] = "0.5" });
+        b.Post(new() { ["txt_GoldRate"] = "200000", ["txt_ReturnDate"] = "2026-12-31" }, "btn_Save");
+        var row = b.Get("/view/stock/StockConformTransaction.aspx").Rows("dgv_ConformTransaction").Single(r => r[0] == invoice);
+        Assert.Equal(new[] { "22.240", "21.740" }, row[4..6]);
+    }
+
+    [Fact]
+    public void Adding_without_a_contract_type_or_a_supplier_is_refused()
+    {
+        var b = new WebFormsClient().Login();
+        var supplier = Supplier(b);
+        // A category chosen before a contract type posts back with neither radio.
+        AddItem(b.Get("/view/stock/add_stock.aspx"), "10", new() { ["DDL_Supplier"] = supplier });
+        Assert.Equal("Please Select Contract Type must required", b.Text("lbl_ErrorMessage"));
+
+        b.Get("/view/stock/add_stock.aspx").Post(new() { ["rbtn_Purchase"] = "on" }, target: "DDL_Category");
         AddItem(b, "10");
         Assert.Equal("Please Select Supplier From Dropdown", b.Text("lbl_ErrorMessage"));
         Assert.Empty(b.Rows("dgv_ProductReceivedDetail"));

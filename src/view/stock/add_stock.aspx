@@ -1,4 +1,5 @@
-<%@ Page Title="Add Stock" Language="C#" MasterPageFile="~/main.master" AutoEventWireup="true" CodeBehind="add_stock.aspx.cs" Inherits="Garnodex.view.stock.add_stock" %>
+<%@ Page Title="Add Stock" Language="C#" MasterPageFile="~/main.master" AutoEventWireup="true" EnableEventValidation="false" CodeBehind="add_stock.aspx.cs" Inherits="Garnodex.view.stock.add_stock" %>
+<%-- Mono's RadioButton.LoadPostData validates a radio group that the browser did not post, so a post-back before a contract type is chosen would fail. --%>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <h2>Add Stock</h2>
     <span id="lbl_ErrorMessage" runat="server" class="text-danger" visible="false"></span>
@@ -58,7 +59,7 @@
     </asp:GridView>
     <p>
         <label>Return Date</label>
-        <asp:TextBox ID="txt_ReturnDate" runat="server" TextMode="Date" />
+        <asp:TextBox ID="txt_ReturnDate" runat="server" />
         <asp:RequiredFieldValidator ID="RequiredFieldValidator5" runat="server" ControlToValidate="txt_ReturnDate" ErrorMessage="Enter Return Date" Display="Dynamic" ValidationGroup="Save" />
         <label>Gold Rate</label>
         <asp:TextBox ID="txt_GoldRate" runat="server" />

@@ -168,9 +168,10 @@ namespace Garnodex.view.stock
                     }
                     else
                     {
-                        // After the first insert, the returned id becomes PR_Id. Later rows then
-                        // attach to the same receipt instead of creating new ones.
-                        ViewState["PR_Id"] = dbResult.ResponseId;
+                        // After the first insert, the returned id becomes PR_Id, in ViewState and in
+                        // the kept model. Later rows then attach to the same receipt instead of
+                        // creating new ones.
+                        ViewState["PR_Id"] = prModel.PR_Id = dbResult.ResponseId;
                     }
                     CLearFields();
                     // The grid is re-read from the database so it reflects server-side totals
@@ -269,6 +270,9 @@ namespace Garnodex.view.stock
             ViewState.Clear();
             txt_GoldRate.Text = "";
             txt_ReturnDate.Text = null;
+            DDL_Supplier.Enabled = true;
+            rbtn_Approval.Enabled = true;
+            rbtn_Purchase.Enabled = true;
         }
 
         protected void btn_Refresh_Click(object sender, EventArgs e)

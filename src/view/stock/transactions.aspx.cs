@@ -22,12 +22,8 @@ namespace Garnodex.view.stock
         private void LoadTemporaryTransaction()
         {
             DataTable dt = BLL.GetTemporaryProductReceived();
-            // When no rows come back, the grid is not rebound and keeps its previous data.
-            if(dt.Rows.Count>0)
-            {
-                dgv_Temporary.DataSource = dt;
-                dgv_Temporary.DataBind();
-            }            
+            dgv_Temporary.DataSource = dt;
+            dgv_Temporary.DataBind();
         }
 
         protected void dgv_Temporary_RowCommand(object sender, GridViewCommandEventArgs e)
