@@ -693,7 +693,7 @@ CREATE TABLE tbl_RetailDetail (
 DELIMITER //
 
 -- Adds the item with that tag to the invoice; Retail_Id 0 first creates the invoice header with
--- its number. Result is the Retail_Id. 0: no item has that tag.
+-- its number. Result is the Retail_Id. 0: no available item has that tag (as sp_GetProductusingBarcode finds it).
 CREATE PROCEDURE sp_InsertRetailDetail(IN p_Retail_Id VARCHAR(50), IN p_InvoiceNumber VARCHAR(30), IN p_Product_Id INT,
   IN p_Weight DECIMAL(18,3), IN p_StoneWeight DECIMAL(18,3), IN p_StonePrice INT, IN p_MotiWeight DECIMAL(18,3),
   IN p_MotiPrice INT, IN p_Makingcharges DECIMAL(18,3), IN p_Description TEXT, IN p_Image VARCHAR(200),
@@ -703,9 +703,12 @@ CREATE PROCEDURE sp_InsertRetailDetail(IN p_Retail_Id VARCHAR(50), IN p_InvoiceN
 BEGIN
   DECLARE v_Retail_Id INT DEFAULT CAST(p_Retail_Id AS SIGNED);
   DECLARE v_PRD_Id INT DEFAULT NULL;
-  SELECT d.PRD_Id INTO v_PRD_Id FROM tbl_ProductReceivingDetail d WHERE d.Barcode = p_ArticleNumber;
+  SELECT d.PRD_Id INTO v_PRD_Id FROM tbl_ProductReceivingDetail d JOIN tbl_ProductReceive pr ON pr.PR_Id = d.PR_Id
+  WHERE d.Barcode = p_ArticleNumber AND pr.isDiscarded = 0 AND d.isReturned = 0
+    AND NOT EXISTS (SELECT 1 FROM tbl_SaleDetail sd WHERE sd.PRD_Id = d.PRD_Id AND sd.isActive = 1)
+    AND NOT EXISTS (SELECT 1 FROM tbl_RetailDetail rd JOIN tbl_Retail r ON r.Retail_Id = rd.Retail_Id WHERE rd.PRD_Id = d.PRD_Id AND rd.isActive = 1 AND r.isActive = 1);
   IF v_PRD_Id IS NULL THEN
-    SELECT 0 AS Result, 'Item Not Found' AS Message;
+    SELECT 0 AS Result, 'Item Not Available' AS Message;
   ELSE
     IF v_Retail_Id = 0 THEN
       INSERT INTO tbl_Retail (InvoiceNumber, CreatedBy) VALUES ('', p_CreatedBy);

@@ -23,7 +23,7 @@ if [ ! -d "$db/data" ]; then
   new=1
 fi
 nohup mariadbd --no-defaults --user=root --datadir="$db/data" --socket="$db/sock" --pid-file="$db/mariadbd.pid" \
-  --port=$MARIADB_PORT --bind-address=127.0.0.1 --lower_case_table_names=1 --skip-log-bin >"$db/mariadbd.log" 2>&1 &
+  --port=$MARIADB_PORT --bind-address=127.0.0.1 --lower_case_table_names=1 --skip-log-bin --default-time-zone=+05:00 >"$db/mariadbd.log" 2>&1 &
 echo $! >"$run/mariadbd.pid"
 for i in $(seq 1 60); do mariadb-admin --no-defaults --socket="$db/sock" -uroot ping >/dev/null 2>&1 && break; sleep 1; done
 [ $new = 1 ] && mariadb --no-defaults --socket="$db/sock" -uroot <"$root/database/JewelPOS.sql"
@@ -34,9 +34,10 @@ nohup dotnet "$root/stubs/SqlServerStandIn/bin/Release/net10.0/SqlServerStandIn.
 echo $! >"$run/standin.pid"
 for i in $(seq 1 30); do grep -q listening "$run/standin.log" && break; sleep 1; done
 
-# Mono finds "Pakistan Standard Time" through TZDIR.
+# Mono finds "Pakistan Standard Time" through TZDIR; TZ runs the host in that zone, as MariaDB runs at +05:00,
+# so that invoices are stamped and listed by the shop's date.
 ln -sfn /usr/share/zoneinfo/Asia/Karachi "$run/zoneinfo/Pakistan Standard Time"
-TZDIR="$run/zoneinfo" nohup fastcgi-mono-server4 /applications=/:"$root/src" \
+TZ="Pakistan Standard Time" TZDIR="$run/zoneinfo" nohup fastcgi-mono-server4 /applications=/:"$root/src" \
   /socket=tcp:127.0.0.1:$FASTCGI_PORT >"$run/fastcgi.log" 2>&1 &
 echo $! >"$run/fastcgi.pid"
 

@@ -8,11 +8,11 @@ public class RetailTests
     static readonly byte[] Image = { 0xFF, 0xD8, 0xFF, 0xE0, 8, 8 };
 
     /// <summary>Searches a tag and adds it to the invoice at the given price, with an image unless none.</summary>
-    internal static WebFormsClient Add(WebFormsClient b, string tag, string price, bool image = true)
+    internal static WebFormsClient Add(WebFormsClient b, string tag, string price, bool image = true, string diamondPrice = "0")
     {
         b.Post(new() { ["txtArticle"] = tag }, "btnSearch");
-        return b.Post(new() { ["txt_RatePerGram"] = "6000", ["txtMakingCharges"] = "500", ["txt_FinalPrice"] = price }, "btnAddToList",
-            files: image ? new() { ["fileUpload"] = ("item.jpg", Image) } : null);
+        return b.Post(new() { ["txt_RatePerGram"] = "6000", ["txtMakingCharges"] = "500", ["txtDiamondPrice"] = diamondPrice,
+            ["txt_FinalPrice"] = price }, "btnAddToList", files: image ? new() { ["fileUpload"] = ("item.jpg", Image) } : null);
     }
 
     [Fact]
@@ -62,5 +62,24 @@ public class RetailTests
         b.Post(new() { ["txtName"] = "Walk In", ["txtMobile"] = "0300" }, "btn_SaveInvoice");
         Assert.Equal("Please Enter Mobile Number", b.Text("lbl_ErrorMessage"));
         Assert.Single(b.Rows("dgv").SkipLast(1));
+    }
+
+    [Fact]
+    public void A_diamond_reaches_the_receipt_and_a_sold_tag_typed_after_a_search_is_refused()
+    {
+        var (b, tags) = StockTests.Receive(new WebFormsClient().Login(), "6");
+        StockTests.AddItem(b, "10", new() { ["txt_DiamondWeight"] = "0.45" });
+        var diamond = b.Rows("dgv_ProductReceivedDetail")[1][0];
+        Add(b.Get(Page), diamond, "90500", diamondPrice: "30000");
+        var mobile = AccountTests.Unique();
+        b.Post(new() { ["txtName"] = "Walk In", ["txtMobile"] = mobile, ["txtCashReceive"] = "90500" }, "btn_SaveInvoice");
+        b.Get(new Uri(b.Url, Regex.Match(b.Html, @"window\.open\('([^']+)'").Groups[1].Value).PathAndQuery);
+        Assert.Equal(new[] { "0.450", "30000", "90500" }, new[] { b.Text("txtDiamondWeight"), b.Text("lbl_DiamondPrice"), b.Text("lbl_SubTotal") });
+
+        // The sold tag finds nothing, so the boxes keep the free item's values; the line is still refused.
+        b.Get(Page).Post(new() { ["txtArticle"] = tags[0] }, "btnSearch");
+        Add(b, diamond, "40000");
+        Assert.Equal("Item Not Available", b.Text("lbl_ErrorMessage"));
+        Assert.Empty(b.Rows("dgv"));
     }
 }

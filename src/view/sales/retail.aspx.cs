@@ -202,6 +202,8 @@ namespace Garnodex.view.sales
                 SD.MotiPrice = Convert.ToInt32(txtMotiPrice.Text);
                 SD.StoneWeight = Convert.ToDecimal(txtStoneWeight.Text);
                 SD.StonePrice = Convert.ToInt32(txtStonePrice.Text);
+                SD.DiamondWeight = Convert.ToDecimal(txtDiamondweight.Text);
+                SD.DiamondPrice = Convert.ToInt32(txtDiamondPrice.Text);
                 SD.Polish = Convert.ToDecimal(txtWastage.Text);
                 SD.MakingCharges = Convert.ToDecimal(txtMakingCharges.Text);
                 SD.Discount = Convert.ToDecimal(txtDiscount.Text);
