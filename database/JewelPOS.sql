@@ -394,18 +394,13 @@ BEGIN
   END IF;
 END //
 
--- The item with that tag while it is available: its receipt not discarded, it not returned, and no
--- active wholesale line nor retail line of a not-deleted invoice holding it.
+-- The item with that tag while it is available (vw_AvailableProduct, with the retail tables).
 CREATE PROCEDURE sp_GetProductusingBarcode(IN p_Barcode VARCHAR(20))
 BEGIN
   SELECT d.PRD_Id, d.Product_Id, p.Name AS ProductName, d.Pure, d.Weight, d.NetWeight, d.DiamondWeight, d.DiamondPrice,
     d.MotiWeight, d.MotiPrice, d.StoneWeight, d.StonePrice, d.Ratti, d.Description, p.Karat
-  FROM tbl_ProductReceivingDetail d
-    JOIN tbl_ProductReceive pr ON pr.PR_Id = d.PR_Id
-    JOIN tbl_Product p ON p.Product_Id = d.Product_Id
-  WHERE d.Barcode = p_Barcode AND pr.isDiscarded = 0 AND d.isReturned = 0
-    AND NOT EXISTS (SELECT 1 FROM tbl_SaleDetail sd WHERE sd.PRD_Id = d.PRD_Id AND sd.isActive = 1)
-    AND NOT EXISTS (SELECT 1 FROM tbl_RetailDetail rd JOIN tbl_Retail r ON r.Retail_Id = rd.Retail_Id WHERE rd.PRD_Id = d.PRD_Id AND rd.isActive = 1 AND r.isActive = 1);
+  FROM vw_AvailableProduct d JOIN tbl_Product p ON p.Product_Id = d.Product_Id
+  WHERE d.Barcode = p_Barcode;
 END //
 
 -- Marks an item returned to its supplier on the given date.
@@ -690,10 +685,18 @@ CREATE TABLE tbl_RetailDetail (
   CreatedOn DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
 
+-- The items that can still be sold: their receipt not discarded, not returned, and no active
+-- wholesale line nor retail line of a not-deleted invoice holding them.
+CREATE VIEW vw_AvailableProduct AS
+SELECT d.* FROM tbl_ProductReceivingDetail d JOIN tbl_ProductReceive pr ON pr.PR_Id = d.PR_Id
+WHERE pr.isDiscarded = 0 AND d.isReturned = 0
+    AND NOT EXISTS (SELECT 1 FROM tbl_SaleDetail sd WHERE sd.PRD_Id = d.PRD_Id AND sd.isActive = 1)
+    AND NOT EXISTS (SELECT 1 FROM tbl_RetailDetail rd JOIN tbl_Retail r ON r.Retail_Id = rd.Retail_Id WHERE rd.PRD_Id = d.PRD_Id AND rd.isActive = 1 AND r.isActive = 1);
+
 DELIMITER //
 
 -- Adds the item with that tag to the invoice; Retail_Id 0 first creates the invoice header with
--- its number. Result is the Retail_Id. 0: no available item has that tag (as sp_GetProductusingBarcode finds it).
+-- its number. Result is the Retail_Id. 0: no available item has that tag (vw_AvailableProduct).
 CREATE PROCEDURE sp_InsertRetailDetail(IN p_Retail_Id VARCHAR(50), IN p_InvoiceNumber VARCHAR(30), IN p_Product_Id INT,
   IN p_Weight DECIMAL(18,3), IN p_StoneWeight DECIMAL(18,3), IN p_StonePrice INT, IN p_MotiWeight DECIMAL(18,3),
   IN p_MotiPrice INT, IN p_Makingcharges DECIMAL(18,3), IN p_Description TEXT, IN p_Image VARCHAR(200),
@@ -703,10 +706,7 @@ CREATE PROCEDURE sp_InsertRetailDetail(IN p_Retail_Id VARCHAR(50), IN p_InvoiceN
 BEGIN
   DECLARE v_Retail_Id INT DEFAULT CAST(p_Retail_Id AS SIGNED);
   DECLARE v_PRD_Id INT DEFAULT NULL;
-  SELECT d.PRD_Id INTO v_PRD_Id FROM tbl_ProductReceivingDetail d JOIN tbl_ProductReceive pr ON pr.PR_Id = d.PR_Id
-  WHERE d.Barcode = p_ArticleNumber AND pr.isDiscarded = 0 AND d.isReturned = 0
-    AND NOT EXISTS (SELECT 1 FROM tbl_SaleDetail sd WHERE sd.PRD_Id = d.PRD_Id AND sd.isActive = 1)
-    AND NOT EXISTS (SELECT 1 FROM tbl_RetailDetail rd JOIN tbl_Retail r ON r.Retail_Id = rd.Retail_Id WHERE rd.PRD_Id = d.PRD_Id AND rd.isActive = 1 AND r.isActive = 1);
+  SELECT d.PRD_Id INTO v_PRD_Id FROM vw_AvailableProduct d WHERE d.Barcode = p_ArticleNumber;
   IF v_PRD_Id IS NULL THEN
     SELECT 0 AS Result, 'Item Not Available' AS Message;
   ELSE
