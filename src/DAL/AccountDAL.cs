@@ -104,8 +104,7 @@ namespace Garnodex.DAL
         }
 
         /// <summary>
-        /// Lists profiles of one user type as Id and "Name-Mobile"; an error returns an empty
-        /// table.
+        /// Lists profiles of one user type as Id and "Name-Mobile"; an error goes to the caller.
         /// </summary>
         public DataTable GetExistedUser(AccountModel objm)
         {
@@ -127,14 +126,14 @@ namespace Garnodex.DAL
             }
             catch (Exception)
             {
-                return dt;
+                throw;
             }
             finally { con.Close(); }
         }
 
         /// <summary>
         /// Loads one profile row; the id is sent as a string parameter and converted by SQL Server,
-        /// and an error gives an empty table.
+        /// and an error goes to the caller.
         /// </summary>
         public DataTable GetUserData(string _userProfile_Id)
         {
@@ -156,7 +155,7 @@ namespace Garnodex.DAL
             }
             catch (Exception)
             {
-                return dt;
+                throw;
             }
             finally { con.Close(); }
         }

@@ -24,7 +24,7 @@ namespace Garnodex.DAL
         }
 
         /// <summary>
-        /// Returns the jewellers assigned to a profile; an error returns an empty table.
+        /// Returns the jewellers assigned to a profile; an error goes to the caller.
         /// </summary>
         public DataTable GetAssignedJewellers(string UserProfile_Id)
         {
@@ -45,13 +45,13 @@ namespace Garnodex.DAL
             }
             catch (Exception)
             {
-                return dtUser;
+                throw;
             }
             finally { con.Close(); }
         }
 
         /// <summary>
-        /// Returns jewellers not yet assigned to the profile; errors return an empty table.
+        /// Returns jewellers not yet assigned to the profile; errors go to the caller.
         /// </summary>
         public DataTable Get_UnAssigned_Jeweller(int UserProfile_Id)
         {
@@ -70,7 +70,7 @@ namespace Garnodex.DAL
             }
             catch (Exception)
             {
-                return dtUser;
+                throw;
             }
             finally { con.Close(); }
         }

@@ -39,14 +39,14 @@ namespace Garnodex.DAL
             }
             catch (Exception)
             {
-                return dtUser;
+                throw;
             }
             finally { con.Close(); }
         }
 
         /// <summary>
         /// Adds a category through Insert_Product_Category and returns whatever rows the procedure
-        /// selects; an error gives an empty table.
+        /// selects; an error goes to the caller.
         /// </summary>
         public DataTable insert_Category(string name, string CreatedBy)
         {
@@ -70,7 +70,7 @@ namespace Garnodex.DAL
             }
             catch (Exception)
             {
-                return dtUser;
+                throw;
             }
             finally { con.Close(); }
         }

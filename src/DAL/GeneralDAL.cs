@@ -39,7 +39,7 @@ namespace Garnodex.DAL
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                return dt;
+                throw;
             }
             finally { con.Close(); }
         }
@@ -57,7 +57,7 @@ namespace Garnodex.DAL
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                return dt;
+                throw;
             }
             finally { con.Close(); }
         }
@@ -76,7 +76,7 @@ namespace Garnodex.DAL
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                return dt;
+                throw;
             }
             finally { con.Close(); }
         }
@@ -86,6 +86,7 @@ namespace Garnodex.DAL
             DataTable dt = new DataTable();
             try
             {
+                cmd.Parameters.Clear();
                 cmd.CommandText = "sp_GetUsersTypeWise";
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.Parameters.AddWithValue("@UserType_Id", UserType_Id);
@@ -97,7 +98,7 @@ namespace Garnodex.DAL
             }
             catch (Exception)
             {
-                return dt;
+                throw;
             }
             finally { con.Close(); }
         }
@@ -107,6 +108,7 @@ namespace Garnodex.DAL
             DataTable dt = new DataTable();
             try
             {
+                cmd.Parameters.Clear();
                 cmd.CommandText = "sp_GetProductusingBarcode";
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.Parameters.AddWithValue("@Barcode", Barcode);
@@ -119,7 +121,7 @@ namespace Garnodex.DAL
             }
             catch (Exception)
             {
-                return dt;
+                throw;
             }
             finally { con.Close(); }
 
@@ -147,7 +149,7 @@ namespace Garnodex.DAL
             }
             catch (Exception)
             {
-                return dt;
+                throw;
             }
             finally { con.Close(); }
         }
@@ -202,7 +204,7 @@ namespace Garnodex.DAL
             }
             catch (Exception)
             {
-                return dt;
+                throw;
             }
             finally { con.Close(); }
 
@@ -234,7 +236,7 @@ namespace Garnodex.DAL
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                return dt;
+                throw;
             }
             finally { con.Close(); }
 
@@ -263,7 +265,7 @@ namespace Garnodex.DAL
             }
             catch (Exception)
             {
-                return dt;
+                throw;
             }
             finally { con.Close(); }
 

@@ -23,8 +23,8 @@ namespace Garnodex.DAL
         }
 
         /// <summary>
-        /// Returns the users of the given type from sp_GetUsersTypeWise. On any error it returns an
-        /// empty table, so an empty result can mean no users or a failure.
+        /// Returns the users of the given type from sp_GetUsersTypeWise. An error goes to the
+        /// caller, so an empty result means no users.
         /// </summary>
         public DataTable GetExistedUser(int usertype_id)
         {
@@ -49,7 +49,7 @@ namespace Garnodex.DAL
             }
             catch (Exception ex)
             {
-                return dt;
+                throw;
             }
             finally
             {
@@ -58,8 +58,8 @@ namespace Garnodex.DAL
         }
 
         /// <summary>
-        /// Reads the ledger entries for one user profile. On failure it returns whatever the
-        /// adapter filled before the error, usually an empty table.
+        /// Reads the ledger entries for one user profile. An error goes to the
+        /// caller, so an empty table means no entries.
         /// </summary>
         public DataTable GetLedgerDetails(string userprofile_id)
         {
@@ -80,7 +80,7 @@ namespace Garnodex.DAL
             }
             catch (Exception ex)
             {
-                return dt;
+                throw;
             }
             finally
             {

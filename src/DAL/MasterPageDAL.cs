@@ -23,8 +23,8 @@ namespace Garnodex.DAL
             cmd = new SqlCommand();
         }
         /// <summary>
-        /// Builds the navigation rows allowed for the user's profile. On any error the menu comes
-        /// back empty.
+        /// Builds the navigation rows allowed for the user's profile. An error goes to the
+        /// caller.
         /// </summary>
         public DataTable GenerateMenu(Models.MasterPageModel obj)
         {
@@ -45,7 +45,7 @@ namespace Garnodex.DAL
             }
             catch (Exception ex)
             {
-                return dt;
+                throw;
             }
             finally
             {
@@ -54,8 +54,7 @@ namespace Garnodex.DAL
         }
 
         /// <summary>
-        /// Returns every row of CompanyDetails. An exception falls through to the final return with
-        /// an empty or partly filled table.
+        /// Returns every row of CompanyDetails. An exception goes to the caller.
         /// </summary>
         public DataTable getCompany()
         {
@@ -77,7 +76,7 @@ namespace Garnodex.DAL
 
             catch (Exception ex)
             {
-
+                throw;
             }
             finally
             {
@@ -109,7 +108,7 @@ namespace Garnodex.DAL
 
             catch (Exception ex)
             {
-
+                throw;
             }
             finally
             {

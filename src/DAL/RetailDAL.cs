@@ -261,8 +261,8 @@ namespace Garnodex.DAL
             return result;
         }
         /// <summary>
-        /// Returns one DataTable per result set that sp_GetSaleInvoice produces. On error the set
-        /// may have no tables, so callers should check Tables.Count.
+        /// Returns one DataTable per result set that sp_GetSaleInvoice produces. An error goes to the
+        /// caller.
         /// </summary>
         public DataSet GetSaleInvoice(int Sale_Id)
         {
@@ -281,7 +281,7 @@ namespace Garnodex.DAL
             }
             catch (Exception ex)
             {
-                return dt;
+                throw;
             }
             finally
             {
@@ -311,7 +311,7 @@ namespace Garnodex.DAL
             }
             catch (Exception ex)
             {
-                return dt;
+                throw;
             }
             finally
             {
@@ -321,8 +321,8 @@ namespace Garnodex.DAL
         }
 
         /// <summary>
-        /// Loads one sale line by its numeric id. An empty table means either not found or an
-        /// error.
+        /// Loads one sale line by its numeric id. An empty table means not found; an error
+        /// goes to the caller.
         /// </summary>
         public DataTable GetSaleDetailById(int _saleDetailId)
         {
@@ -341,7 +341,7 @@ namespace Garnodex.DAL
             }
             catch (Exception ex)
             {
-                return dt;
+                throw;
             }
             finally
             {
@@ -403,7 +403,7 @@ namespace Garnodex.DAL
             }
             catch (Exception ex)
             {
-                return dt;
+                throw;
             }
             finally
             {
@@ -430,7 +430,7 @@ namespace Garnodex.DAL
             }
             catch (Exception ex)
             {
-                return dt;
+                throw;
             }
             finally
             {
@@ -459,7 +459,7 @@ namespace Garnodex.DAL
             }
             catch (Exception ex)
             {
-                return dt;
+                throw;
             }
             finally
             {
@@ -488,7 +488,7 @@ namespace Garnodex.DAL
             }
             catch (Exception ex)
             {
-                return dt;
+                throw;
             }
             finally
             {
@@ -515,7 +515,7 @@ namespace Garnodex.DAL
             }
             catch (Exception ex)
             {
-                return dt;
+                throw;
             }
             finally
             {
@@ -542,7 +542,7 @@ namespace Garnodex.DAL
             }
             catch (Exception ex)
             {
-                return dt;
+                throw;
             }
             finally
             {
@@ -570,7 +570,7 @@ namespace Garnodex.DAL
             }
             catch (Exception ex)
             {
-                return dt;
+                throw;
             }
             finally
             {

@@ -45,7 +45,7 @@ namespace Garnodex.DAL
             }
             catch (Exception ex)
             {
-                return dt;
+                throw;
             }
             finally
             {
@@ -55,7 +55,7 @@ namespace Garnodex.DAL
 
         /// <summary>
         /// Returns the pages not yet assigned to the profile, for offering new assignments. Any
-        /// error gives an empty table.
+        /// error goes to the caller.
         /// </summary>
         public DataTable Get_UnAssigned_ROle(int UserProfile_Id)
         {
@@ -74,7 +74,7 @@ namespace Garnodex.DAL
             }
             catch (Exception ex)
             {
-                return dt;
+                throw;
             }
             finally
             {

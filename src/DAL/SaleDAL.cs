@@ -67,9 +67,7 @@ namespace Garnodex.DAL
                         // A non-numeric Result throws, and the catch turns that into ResponseId 0
                         // carrying the exception text.
                         response.ResponseId = Convert.ToInt32(dr["Result"].ToString());
-                        // The message stays fixed whatever Result holds, so callers must check
-                        // ResponseId to tell success from failure.
-                        response.Message = "Record Updated Successfully";
+                        response.Message = dr["Message"].ToString();
                     }
                 }
             }
@@ -102,7 +100,7 @@ namespace Garnodex.DAL
             }
             catch (Exception)
             {
-                return ds;
+                throw;
             }
             finally
             {
@@ -127,7 +125,7 @@ namespace Garnodex.DAL
             }
             catch (Exception)
             {
-                return dt;
+                throw;
             }
             finally
             {

@@ -35,9 +35,9 @@ namespace Garnodex.DAL
             }
             catch (Exception ex)
             {
-                // The error goes only to the console, and the caller receives an empty table.
+                // The error is written to the console and then goes to the caller.
                 Console.WriteLine(ex.Message);
-                return dt;
+                throw;
             }
             finally
             {
@@ -64,7 +64,7 @@ namespace Garnodex.DAL
             }
             catch (Exception)
             {
-                return dt;
+                throw;
             }
             finally
             {
@@ -198,7 +198,7 @@ namespace Garnodex.DAL
             }
             catch (Exception)
             {
-                return ds;
+                throw;
             }
             finally
             {
@@ -223,7 +223,7 @@ namespace Garnodex.DAL
             }
             catch (Exception)
             {
-                return dt;
+                throw;
             }
             finally
             {
@@ -294,7 +294,7 @@ namespace Garnodex.DAL
             }
             catch (Exception)
             {
-                return dt;
+                throw;
             }
             finally
             {
@@ -316,7 +316,7 @@ namespace Garnodex.DAL
             }
             catch (Exception)
             {
-                return dt;
+                throw;
             }
             finally
             {

@@ -18,8 +18,8 @@ namespace Garnodex.DAL
             cmd = new SqlCommand();
         }
         /// <summary>
-        /// Returns the matching user rows, or an empty table when the credentials match nothing or
-        /// the query fails. Callers cannot tell these two cases apart.
+        /// Returns the matching user rows, or an empty table when the credentials match nothing; a
+        /// failing query throws to the caller.
         /// </summary>
         public DataTable identifyUser(string Username, string password)
         {
@@ -43,7 +43,7 @@ namespace Garnodex.DAL
             }
             catch (Exception ex)
             {
-                return dt;
+                throw;
             }
             finally
             {
