@@ -119,7 +119,7 @@ END //
 -- An Update without a new file sends an empty image name; the stored one stays.
 CREATE PROCEDURE sp_UpdateUserProfile(IN p_UserProfile_Id INT, IN p_Name VARCHAR(50), IN p_Mobile VARCHAR(20),
   IN p_Landline VARCHAR(20), IN p_City_Id INT, IN p_Address TEXT, IN p_CareOf VARCHAR(50), IN p_Agent_Id INT,
-  IN p_Commission DOUBLE, IN p_Image VARCHAR(200), IN p_UserType_Id INT, IN p_ModifiedBy VARCHAR(50))
+  IN p_Commission DOUBLE, IN p_Image VARCHAR(200), IN p_UserType_Id INT, IN p_ShopName VARCHAR(100), IN p_ModifiedBy VARCHAR(50))
 BEGIN
   IF EXISTS (SELECT 1 FROM tbl_UserProfile WHERE Mobile = p_Mobile AND UserProfile_Id <> p_UserProfile_Id) THEN
     SELECT -2 AS Result, 'Duplicate Mobile Number' AS Message;
@@ -128,7 +128,7 @@ BEGIN
     SET Name = p_Name, Mobile = p_Mobile, Landline = p_Landline, City_Id = COALESCE(p_City_Id, 0), Address = p_Address,
       CareOf = p_CareOf, Agent_Id = IF(p_UserType_Id = 3, p_UserProfile_Id, COALESCE(p_Agent_Id, 0)),
       Commission = COALESCE(p_Commission, 0), Image = IF(COALESCE(p_Image, '') = '', Image, p_Image), UserType_Id = p_UserType_Id,
-      ModifiedBy = p_ModifiedBy, ModifiedOn = NOW()
+      ShopName = COALESCE(p_ShopName, ShopName), ModifiedBy = p_ModifiedBy, ModifiedOn = NOW()
     WHERE UserProfile_Id = p_UserProfile_Id;
     SELECT p_UserProfile_Id AS Result, 'Record Submitted Successfully' AS Message;
   END IF;

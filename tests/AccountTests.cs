@@ -56,6 +56,14 @@ public class AccountTests
         Create(b, "3", new() { ["txt_Name"] = "Second", ["txt_Mobile"] = mobile });
         Assert.Equal("Duplicate Mobile Number", b.Text("lbl_error"));
         Assert.DoesNotContain(b.Options("ddl_existAccount"), o => o.text.StartsWith("Second"));
+
+        // An update to a taken mobile number is refused the same way.
+        var other = Unique();
+        Create(b, "4", new() { ["txt_Name"] = "Third", ["txt_Mobile"] = other });
+        b.Post(new() { ["ddl_existAccount"] = b.Options("ddl_existAccount").Single(o => o.text == $"Third-{other}").value },
+            target: "ddl_existAccount");
+        b.Post(new() { ["txt_Mobile"] = mobile }, "btn_updateAccount");
+        Assert.Equal(("Duplicate Mobile Number", null), (b.Text("lbl_error"), b.Text("lbl_success")));
     }
 
     [Fact]
@@ -78,7 +86,7 @@ public class AccountTests
         b.Post(new() { ["ddl_existAccount"] = id }, target: "ddl_existAccount");
         Assert.Equal("4", b.Value("DDL_City"));
 
-        // A jeweller's agent survives an Update that changes only the commission.
+        // A jeweller's agent survives an Update that changes the commission and the shop name.
         var agent = Unique();
         Create(b, "3", new() { ["txt_Name"] = "Agent " + agent, ["txt_Mobile"] = agent });
         var agentId = b.Get(Page).Options("DDl_Agent").Single(o => o.text == "Agent " + agent).value;
@@ -86,8 +94,8 @@ public class AccountTests
         Create(b, "2", new() { ["txt_Name"] = "Jeweller", ["txt_Mobile"] = jeweller, ["DDl_Agent"] = agentId });
         id = b.Options("ddl_existAccount").Single(o => o.text == $"Jeweller-{jeweller}").value;
         b.Post(new() { ["ddl_existAccount"] = id }, target: "ddl_existAccount");
-        b.Post(new() { ["txt_commission"] = "3" }, "btn_updateAccount");
+        b.Post(new() { ["txt_commission"] = "3", ["txt_ShopName"] = "New Shop" }, "btn_updateAccount");
         b.Post(new() { ["ddl_existAccount"] = id }, target: "ddl_existAccount");
-        Assert.Equal(("3", agentId), (b.Value("txt_commission"), b.Value("DDl_Agent")));
+        Assert.Equal(("3", agentId, "New Shop"), (b.Value("txt_commission"), b.Value("DDl_Agent"), b.Value("txt_ShopName")));
     }
 }

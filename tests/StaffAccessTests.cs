@@ -47,12 +47,11 @@ public class StaffAccessTests
     {
         var b = new WebFormsClient().Login();
         var mobile = Salesman(b);
-        // Two jewellers: the page keeps its last list when none is left to offer.
         var jeweller = AccountTests.Unique();
-        foreach (var m in new[] { jeweller, AccountTests.Unique() })
-            AccountTests.Create(b, "2", new() { ["txt_Name"] = "Jeweller " + m, ["txt_Mobile"] = m });
+        AccountTests.Create(b, "2", new() { ["txt_Name"] = "Jeweller " + jeweller, ["txt_Mobile"] = jeweller });
         ChooseSalesman(b, mobile);
         b.Post(new() { ["ddlJeweller"] = b.Options("ddlJeweller").Single(o => o.text == "Jeweller " + jeweller).value }, "add");
+        Assert.Equal("Jeweller Assigned Successfully", b.Text("lbl_success"));
         Assert.Equal(new[] { "Jeweller " + jeweller, "Active" }, b.Rows("rolegrid").Single()[..2]);
         Assert.DoesNotContain(b.Options("ddlJeweller"), o => o.text == "Jeweller " + jeweller);
 
@@ -61,6 +60,23 @@ public class StaffAccessTests
         Assert.Equal("Deactive", b.Rows("rolegrid").Single()[1]);
         b.Post(button: "btnActive");
         Assert.Equal("Active", b.Rows("rolegrid").Single()[1]);
+    }
+
+    [Fact]
+    public void A_salesman_with_every_jeweller_assigned_is_offered_none()
+    {
+        var b = new WebFormsClient().Login();
+        var (full, other) = (Salesman(b), Salesman(b));
+        ChooseSalesman(b, full);
+        foreach (var (value, _) in b.Options("ddlJeweller").Where(o => o.value != "0").ToList())
+            b.Post(new() { ["ddlJeweller"] = value }, "add");
+        Assert.DoesNotContain(b.Options("ddlJeweller"), o => o.value != "0");
+
+        // Another salesman's list does not stay behind when switching back to him.
+        Assert.NotEmpty(ChooseSalesman(b, other).Options("ddlJeweller"));
+        b.Post(new() { ["ddlSaleman"] = b.Options("ddlSaleman").Single(o => o.text == $"Salesman {full}-{full}").value },
+            target: "ddlSaleman");
+        Assert.DoesNotContain(b.Options("ddlJeweller"), o => o.value != "0");
     }
 
     [Fact]

@@ -12,8 +12,9 @@ public class StockListTests
     [Fact]
     public void A_temporary_receipt_is_discarded_and_another_resumed()
     {
+        var open = new WebFormsClient().Login();
+        var (_, discarded) = StockTests.Receive(open, "4");
         var b = new WebFormsClient().Login();
-        var (_, discarded) = StockTests.Receive(b, "4");
         var (_, kept) = StockTests.Receive(b, "6");
         var list = b.Get("/view/stock/transactions.aspx");
         var invoices = list.Rows("dgv_Temporary").Select(r => r[0]).OrderDescending().ToList();
@@ -26,6 +27,9 @@ public class StockListTests
         Assert.Equal("Invoice Discarded Successfully", list.Text("lbl_SucessMessage"));
         Assert.DoesNotContain(list.Rows("dgv_Temporary"), r => r[0] == gone);
         Assert.Empty(AddTags(new WebFormsClient().Login().Get("/view/stock/StockReturn.aspx"), discarded));
+        // The discarded receipt, still open on add_stock, is not saved there.
+        open.Post(new() { ["txt_GoldRate"] = "200000", ["txt_ReturnDate"] = "2026-12-31" }, "btn_Save");
+        Assert.Equal("Receipt Not Found", open.Text("lbl_ErrorMessage"));
 
         list.Post(button: list.RowButton("dgv_Temporary", resumed, "Edit"));
         Assert.EndsWith("/view/stock/add_stock.aspx", list.Url.AbsolutePath);

@@ -62,10 +62,15 @@ public class StockTests
         AddItem(b, "7");
         Assert.Equal(new[] { "Total", "17.000" }, b.Rows("dgv_ProductReceivedDetail")[2][1..3]);
 
+        // Saved while a line is being edited: the next receipt adds its first line.
+        b.Post(new() { [edit] = "Edit" });
         b.Post(new() { ["txt_GoldRate"] = "200000", ["txt_ReturnDate"] = "2026-12-31" }, "btn_Save");
         Assert.Equal("Stock Added Sucessfully", b.Text("lbl_Message"));
         Assert.Empty(b.Rows("dgv_ProductReceivedDetail"));
         Assert.Equal("0", b.Value("DDL_Supplier"));
+        b.Post(new() { ["DDL_Supplier"] = b.Options("DDL_Supplier").Last().value, ["rbtn_Purchase"] = "on" }, target: "DDL_Category");
+        AddItem(b, "3");
+        Assert.Equal(("Add to list", 2), (b.Value("btn_AddToList"), b.Rows("dgv_ProductReceivedDetail").Count));
     }
 
     [Fact]

@@ -38,12 +38,17 @@ public class WholesaleTests
     }
 
     [Fact]
-    public void A_sale_without_a_jeweller_is_refused()
+    public void A_sale_without_a_jeweller_or_a_ratti_is_refused()
     {
         var b = new WebFormsClient().Login();
         var (_, tags) = StockTests.Receive(b, "2");
+        var jeweller = Jeweller(b);
         Sell(b.Get(Page), "0", tags[0]);
         Assert.Equal("Please Select Jeweller from Dropdown list", b.Text("lbl_ErrorMessage"));
+        Assert.Empty(b.Rows("dgv_WholeSaleitem"));
+
+        b.Post(new() { ["DDL_Jeweller"] = jeweller, ["txt_TagNo"] = tags[0], ["txt_Ratti"] = "" }, "btn_Search");
+        Assert.Equal("Please Enter Ratti", b.Text("lbl_ErrorMessage"));
         Assert.Empty(b.Rows("dgv_WholeSaleitem"));
     }
 

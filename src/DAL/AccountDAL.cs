@@ -186,6 +186,7 @@ namespace Garnodex.DAL
                 cmd.Parameters.Add("@Commission", SqlDbType.Float).Value = obj.Comission;
                 cmd.Parameters.Add("@Image", SqlDbType.VarChar, Int32.MaxValue).Value = obj.Image;
                 cmd.Parameters.Add("@UserType_Id", SqlDbType.Int).Value = obj.UserType_Id;
+                cmd.Parameters.Add("@ShopName", SqlDbType.VarChar, 100).Value = obj.ShopName;
                 // ModifiedBy is an int on the model but sent as VarChar, so its text form reaches
                 // the procedure.
                 cmd.Parameters.Add("@ModifiedBy", SqlDbType.VarChar, 50).Value = obj.ModifiedBy;

@@ -266,8 +266,7 @@ namespace Garnodex.DAL
                     while (dr.Read())
                     {
                         response.ResponseId = Convert.ToInt32(dr["Result"].ToString());
-                        // The message is fixed whatever Result holds, so check ResponseId.
-                        response.Message = "Record Updated Successfully";
+                        response.Message = dr["Message"].ToString();
                     }
                 }
             }

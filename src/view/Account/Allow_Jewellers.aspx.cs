@@ -61,10 +61,10 @@ namespace Garnodex.View.Account
             Models.Response response = AJBLL.Assign_New_Jeweller(Salesman_Id, Jeweller_Id, User_Id);
             if (response.ResponseId > 0)
             {
-                lbl_success.InnerText = response.Message;
-                lbl_success.Visible = true;
                 DisplayAssignedJeweller();
                 get_Jeweller();
+                lbl_success.InnerText = response.Message;
+                lbl_success.Visible = true;
             }
             else
             {
@@ -116,6 +116,7 @@ namespace Garnodex.View.Account
             if (int.TryParse(ddlSaleman.SelectedValue, out int sale_Id))
             {
                 DataTable dt = AJBLL.GetJewllers(ddlSaleman.SelectedItem.Value);
+                ddlJeweller.Items.Clear();
 
                 if (dt.Rows.Count > 0)
                 {

@@ -74,7 +74,7 @@ namespace Garnodex.view
             {
                 obj.UserType_Id = id;
             }
-            obj.Image = image.FileName;
+            obj.Image = image.HasFile ? txt_Mobile.Text + ".jpg" : "";
             obj.Name = txt_Name.Text;
             obj.Mobile = txt_Mobile.Text;
             obj.Landline = txt_Landline.Text;
@@ -341,6 +341,13 @@ namespace Garnodex.view
                 obj.UserProfile_Id = id;
             }
             Response response = this.BLL.UpdateUserProfile(obj);
+            if (response.ResponseId < 0)
+            {
+                lbl_error.InnerText = response.Message;
+                lbl_error.Visible = true;
+                lbl_success.Visible = false;
+                return;
+            }
             lbl_success.InnerText = response.Message;
             lbl_success.Visible = true;
             lbl_error.Visible = false;
@@ -354,7 +361,7 @@ namespace Garnodex.view
         {
             if (this.referenceIMG_col.Visible)
             {
-                obj.Image = image.FileName;
+                obj.Image = image.HasFile ? txt_Mobile.Text + ".jpg" : "";
             }
             if (this.namecol.Visible)
             {
@@ -388,6 +395,10 @@ namespace Garnodex.view
             if (this.careofcol.Visible)
             {
                 obj.CarOf = txt_careof.Text;
+            }
+            if (this.shopnamecol.Visible)
+            {
+                obj.ShopName = txt_ShopName.Text;
             }
             if (this.Commision_col.Visible)
             {

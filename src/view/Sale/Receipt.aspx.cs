@@ -27,7 +27,7 @@ namespace Garnodex.View.Sale
         private void LoadData(string Retail_Id)
         {
             DataSet dataSet = BLL.GetRetailSalesById(Retail_Id);
-            if (dataSet.Tables.Count > 0)
+            if (dataSet.Tables.Count > 0 && dataSet.Tables[0].Rows.Count > 0)
             {
                 ViewState["Index"] = 0;
                 ViewState["dt"] = dataSet.Tables[0];

@@ -17,7 +17,7 @@ namespace Garnodex.View.Sale
             {
                 txtFromDate.Value = TimeZoneUtility.PakistanTime.ToString("yyyy-MM-dd");
                 txtToDate.Value = TimeZoneUtility.PakistanTime.ToString("yyyy-MM-dd");
-                LoadData(DateTime.Now.ToString("yyyy-MM-dd"), DateTime.Now.ToString("yyyy-MM-dd"));
+                LoadData(TimeZoneUtility.PakistanTime.ToString("yyyy-MM-dd"), TimeZoneUtility.PakistanTime.ToString("yyyy-MM-dd"));
             }
         }
 

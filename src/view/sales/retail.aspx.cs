@@ -46,8 +46,7 @@ namespace Garnodex.view.sales
         }
 
         /// <summary>
-        /// Table 0 is the invoice header and table 1 its item rows. Any exception is swallowed, so
-        /// a bad Id leaves the form empty with no message.
+        /// Table 0 is the invoice header and table 1 its item rows. An exception shows its message.
         /// </summary>
         private void LoadInvoiceForEdit(string Id)
         {
@@ -77,7 +76,7 @@ namespace Garnodex.view.sales
                         rdoCustomer.Checked = true;
                         rdoNonCustomer.Checked = false;
                         // Throws if the stored customer is not among the loaded retailers; the
-                        // catch below then hides the failure.
+                        // catch below then shows the failure.
                         ddlRetailer.SelectedValue = DT.Rows[0]["Customer_Id"].ToString();
                         customerSection.Visible = true;
                         nonCustomerSection.Visible = false;
@@ -94,7 +93,8 @@ namespace Garnodex.view.sales
             }
             catch (Exception ex)
             {
-                
+                lbl_ErrorMessage.InnerText = ex.Message;
+                lbl_ErrorMessage.Visible = true;
             }
         }
 
@@ -160,22 +160,16 @@ namespace Garnodex.view.sales
                 {
                     txtWeight.BorderColor = Color.Black;
                 }
-                // An image is required for every line: without a file the add stops here, before
-                // any parsing or saving.
-                if (fileUpload.HasFile == true)
+                // A new line needs an image: without a file the add stops here, before any parsing
+                // or saving. An update may keep the line's image.
+                if (fileUpload.HasFile == false)
                 {
-                    if (btnAddToList.Text == "Update" && lbl_Image.Text == null)
+                    if (btnAddToList.Text != "Update" || lbl_Image.Text == null)
                     {
                         lbl_ErrorMessage.InnerText = "Please Upload Image of the Product";
                         lbl_ErrorMessage.Visible = true;
                         return;
                     }
-                }
-                else
-                {
-                    lbl_ErrorMessage.InnerText = "Please Upload Image of the Product";
-                    lbl_ErrorMessage.Visible = true;
-                    return;
                 }
                 if (txt_RatePerGram.Text == "0" || txt_RatePerGram.Text == "")
                 {

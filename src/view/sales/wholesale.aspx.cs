@@ -40,8 +40,7 @@ namespace Garnodex.view.sales
             SaleModel SM = new SaleModel();
             SaleDetailModel SD = new SaleDetailModel();
             lbl_ErrorMessage.Visible = false;
-            // The tag number selects one stock row; if nothing matches, the click does nothing and
-            // shows no message.
+            // The tag number selects one stock row; if nothing matches, the click says so.
             System.Data.DataTable dt = BLL.GetProductDetailBarcode(txt_TagNo.Text);
             if ( dt.Rows.Count > 0 )
             {
@@ -71,8 +70,13 @@ namespace Garnodex.view.sales
                 SD.MotiPrice = Convert.ToInt32(dt.Rows[0]["MotiPrice"].ToString());
                 SD.StoneWeight = Convert.ToDecimal(dt.Rows[0]["StoneWeight"].ToString());
                 SD.StonePrice = Convert.ToInt32(dt.Rows[0]["StonePrice"].ToString());
-                // Throws on an empty or non-numeric ratti field; this handler has no try/catch.
-                SD.Ratti = Convert.ToDecimal(txt_Ratti.Text);
+                if ( !decimal.TryParse(txt_Ratti.Text, out decimal ratti) )
+                {
+                    lbl_ErrorMessage.InnerText = "Please Enter Ratti";
+                    lbl_ErrorMessage.Visible = true;
+                    return;
+                }
+                SD.Ratti = ratti;
                 // Ratti is subtracted out of 96 parts, e.g. net 10 g with ratti 6 gives 10 × 90/96
                 // = 9.375 g pure.
                 SD.Pure = SD.NetWeight * ( ( 96 - SD.Ratti ) / 96 );
@@ -100,6 +104,11 @@ namespace Garnodex.view.sales
                     txt_TagNo.Text = "";
                 }
 
+            }
+            else
+            {
+                lbl_ErrorMessage.InnerText = "Item Not Available";
+                lbl_ErrorMessage.Visible = true;
             }
 
         }

@@ -243,7 +243,6 @@ namespace Garnodex.view.stock
                     prModel.StoneToGold = false;
                 }
                 prModel.ModifiedBy = Session["sUserId"].ToString();
-                // A ResponseId of zero or less shows no message on save.
                 Response dbResult = BLL.InsertProductReceive(prModel);
                 if (dbResult.ResponseId > 0)
                 {
@@ -251,6 +250,11 @@ namespace Garnodex.view.stock
                     lbl_ErrorMessage.Visible =false;
                     lbl_Message.Visible = true;
                     RefreshAllFields();
+                }
+                else
+                {
+                    lbl_ErrorMessage.InnerText = dbResult.Message;
+                    lbl_ErrorMessage.Visible = true;
                 }
             }
             catch (Exception ex)
@@ -273,6 +277,8 @@ namespace Garnodex.view.stock
             DDL_Supplier.Enabled = true;
             rbtn_Approval.Enabled = true;
             rbtn_Purchase.Enabled = true;
+            btn_AddToList.Text = "Add to list";
+            btn_AddToList.CssClass = "btn btn-primary";
         }
 
         protected void btn_Refresh_Click(object sender, EventArgs e)
