@@ -17,7 +17,7 @@ namespace Garnodex.View.Sale
             {
                 txtFromDate.Value = TimeZoneUtility.PakistanTime.ToString("yyyy-MM-dd");
                 txtToDate.Value = TimeZoneUtility.PakistanTime.ToString("yyyy-MM-dd");
-                LoadData(TimeZoneUtility.PakistanTime.ToString("yyyy-MM-dd"), TimeZoneUtility.PakistanTime.ToString("yyyy-MM-dd"));
+                LoadData(txtFromDate.Value, txtToDate.Value);
             }
         }
 
