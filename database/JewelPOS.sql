@@ -179,7 +179,7 @@ INSERT INTO tbl_Pages (Section, Name, URL) VALUES
 
 INSERT INTO tbl_RoleMember (Page_Id, UserProfile_Id, CreatedBy) SELECT Page_Id, 1, 'setup' FROM tbl_Pages;
 
--- ---------------------------------------------------------------- stock receiving (issue 5)
+-- ---------------------------------------------------------------- stock receiving
 CREATE TABLE tbl_PoductCategory (
   PC_Id INT AUTO_INCREMENT PRIMARY KEY,
   Name VARCHAR(50) NOT NULL,
@@ -195,7 +195,7 @@ CREATE TABLE tbl_Product (
   isActive TINYINT(1) NOT NULL DEFAULT 1
 );
 -- A receipt of stock from a supplier: temporary until saved (Status 'Temporary' -> 'Confirmed'),
--- isDiscarded = 1 when discarded (issue 6).
+-- isDiscarded = 1 when discarded.
 CREATE TABLE tbl_ProductReceive (
   PR_Id INT AUTO_INCREMENT PRIMARY KEY,
   Supplier_Id INT NOT NULL,
@@ -216,7 +216,7 @@ CREATE TABLE tbl_ProductReceive (
   ModifiedBy VARCHAR(50),
   ModifiedOn DATETIME
 );
--- One received item; Barcode is its tag number. isReturned/ReturnedOn set by the stock return (issue 6).
+-- One received item; Barcode is its tag number. isReturned/ReturnedOn set by the stock return.
 -- An item is available for sale while its receipt is not discarded, it is not returned, and no
 -- active wholesale line (tbl_SaleDetail.isActive = 1) nor retail line of a not-deleted retail
 -- invoice (tbl_RetailDetail.isActive = 1 and tbl_Retail.isActive = 1) holds it.
@@ -365,7 +365,7 @@ INSERT INTO tbl_Product (ProductCategory_Id, Name, Karat) VALUES
   (1, 'Ladies Ring', '22K'), (1, 'Gents Ring', '21K'), (2, 'Gold Necklace', '22K'), (2, 'Bridal Set', '22K'),
   (3, 'Plain Bangle', '21K'), (3, 'Stone Bangle', '18K');
 
--- ---------------------------------------------------------------- stock lists and return (issue 6)
+-- ---------------------------------------------------------------- stock lists and return
 CREATE VIEW vw_GetTemporaryProductReceived AS
 SELECT pr.PR_Id, pr.InvoiceNumber, u.Name AS SupplierName, pr.ContactType,
   COALESCE(SUM(d.Weight), 0) AS GrossWeight, COALESCE(SUM(d.NetWeight), 0) AS NetWeight, pr.CreatedOn
@@ -417,7 +417,7 @@ END //
 
 DELIMITER ;
 
--- ---------------------------------------------------------------- ledger (issue 10)
+-- ---------------------------------------------------------------- ledger
 CREATE TABLE tbl_Ledger (
   Ledger_Id INT AUTO_INCREMENT PRIMARY KEY,
   UserProfile_Id INT NOT NULL,
@@ -457,7 +457,7 @@ END //
 
 DELIMITER ;
 
--- ---------------------------------------------------------------- staff access: roles and allowed jewellers (issue 11)
+-- ---------------------------------------------------------------- staff access: roles and allowed jewellers
 CREATE TABLE tbl_AllowJeweller (
   AllowJeweller_Id INT AUTO_INCREMENT PRIMARY KEY,
   UserProfile_Id INT NOT NULL,   -- the salesman
@@ -552,7 +552,7 @@ END //
 
 DELIMITER ;
 
--- ---------------------------------------------------------------- wholesale (issue 7)
+-- ---------------------------------------------------------------- wholesale
 CREATE TABLE tbl_Sale (
   Sale_Id INT AUTO_INCREMENT PRIMARY KEY,
   UserProfile_Id INT NOT NULL,
@@ -638,8 +638,8 @@ END //
 
 DELIMITER ;
 
--- ---------------------------------------------------------------- retail sale and receipt (issue 8)
--- isSaved = 1 once Save Invoice stored it; isActive = 0 when deleted (issue 9).
+-- ---------------------------------------------------------------- retail sale and receipt
+-- isSaved = 1 once Save Invoice stored it; isActive = 0 when deleted.
 CREATE TABLE tbl_Retail (
   Retail_Id INT AUTO_INCREMENT PRIMARY KEY,
   InvoiceNumber VARCHAR(30) NOT NULL,
@@ -777,7 +777,7 @@ END //
 
 DELIMITER ;
 
--- ---------------------------------------------------------------- retail invoices (issue 9)
+-- ---------------------------------------------------------------- retail invoices
 DELIMITER //
 
 -- The saved, not deleted invoices made on those days, then a totals row whose Retail_Id is 99999.
