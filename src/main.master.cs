@@ -11,19 +11,16 @@ namespace Garnodex
     public partial class main : System.Web.UI.MasterPage
     {
         MasterPageBLL MBLL = new MasterPageBLL();
-        MasterPageDAL MDAL = new MasterPageDAL();
         MasterPageModel MModel = new MasterPageModel();
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!IsPostBack)
             {
                 MModel.UserProfile_Id = Convert.ToInt32(Session["UserProfile_Id"]);
-                string userName = MBLL.getUserName(MModel);
-                username.Text = userName;
+                username.Text = MBLL.getUserName(MModel);
 
                 //To generate menus
-                string getmenus = MBLL.GenerateMenu(MModel);
-                accordionSidebar.InnerHtml = getmenus;
+                accordionSidebar.InnerHtml = MBLL.GenerateMenu(MModel);
 
                 //For company name
                 company_name.Text = MBLL.getCompany();

@@ -10,15 +10,10 @@ namespace Garnodex.BLL
     /// </summary>
     public class RoleManagementBLL
     {
-        /// <summary>
-        /// This model is created but never used by the methods shown.
-        /// </summary>
-        RoleManagementModel Robj;
         GeneralDAL GDAL;
         RoleManagementDAL RDAL;
         public RoleManagementBLL()
         {
-            Robj = new RoleManagementModel();
             RDAL = new RoleManagementDAL();
             GDAL = new GeneralDAL();
 

@@ -47,7 +47,7 @@ namespace Garnodex.DAL
                 }
 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }
@@ -78,7 +78,7 @@ namespace Garnodex.DAL
                 }
 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }

@@ -43,7 +43,7 @@ namespace Garnodex.DAL
                 da.Fill(dt);
                 return dt;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }
@@ -74,7 +74,7 @@ namespace Garnodex.DAL
                 return dt;
             }
 
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }
@@ -82,7 +82,6 @@ namespace Garnodex.DAL
             {
                 con.Close();
             }
-            return dt;
         }
 
         /// <summary>
@@ -106,7 +105,7 @@ namespace Garnodex.DAL
                 return dt;
             }
 
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }
@@ -114,7 +113,6 @@ namespace Garnodex.DAL
             {
                 con.Close();
             }
-            return dt;
         }
 
     }

@@ -43,7 +43,7 @@ namespace Garnodex.DAL
                 // try.
                 return dt;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }
@@ -72,7 +72,7 @@ namespace Garnodex.DAL
                 da.Fill(dt);
                 return dt;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }

@@ -41,7 +41,7 @@ namespace Garnodex.DAL
                 }
 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }

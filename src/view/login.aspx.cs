@@ -17,8 +17,7 @@ namespace Garnodex.view
 
         protected void btn_login_Click(object sender, EventArgs e)
         {
-            DataTable data = new DataTable();
-            data = lBLL.identifyUser(name.Text, pass.Text);
+            DataTable data = lBLL.identifyUser(name.Text, pass.Text);
             if (data.Rows.Count > 0)
             {
                 Session["UserProfile_Id"] = data.Rows[0]["UserProfile_Id"].ToString();

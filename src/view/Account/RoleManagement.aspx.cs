@@ -11,10 +11,8 @@ namespace Garnodex.View.Account
     public partial class RoleManagement : System.Web.UI.Page
     {
         RoleManagementBLL RBLL;
-        RoleManagementModel RMODEL;
         public RoleManagement()
         {
-            RMODEL = new RoleManagementModel();
             RBLL = new RoleManagementBLL();
         }
 
@@ -61,7 +59,7 @@ namespace Garnodex.View.Account
         protected void Category_SelectedIndexChanged(object sender, EventArgs e)
         {
             lbl_success.Visible = false;
-            var typeID = int.TryParse(Category.SelectedValue, out int Id);
+            int.TryParse(Category.SelectedValue, out int Id);
             existuser.DataSource = RBLL.GetUsersListTypeWise(Id);
             existuser.DataTextField = "sUser_Id";
             existuser.DataValueField = "UserProfile_Id";

@@ -40,8 +40,7 @@ namespace Garnodex.View.Ledger
 
         protected void existedUser_SelectedIndexChanged(object sender, EventArgs e)
         {
-            DataTable dt = new DataTable();
-            dt = lbll.GetLedgerDetails(existedUser.SelectedValue);
+            DataTable dt = lbll.GetLedgerDetails(existedUser.SelectedValue);
             if (dt != null)
             {
                 ledgerDetailgrid.DataSource = dt;

@@ -46,8 +46,7 @@ namespace Garnodex.View.Stock
             {
                 // Get the argument (ID) that was passed with the command  
                 string id = e.CommandArgument.ToString();
-                List<ProductReceivingDetailModel> products = new List<ProductReceivingDetailModel>();
-                products = (List<ProductReceivingDetailModel>)ViewState["Products"];
+                List<ProductReceivingDetailModel> products = (List<ProductReceivingDetailModel>)ViewState["Products"];
 
                 for (int i = 0; i < products.Count; i++) 
                 {

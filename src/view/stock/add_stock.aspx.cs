@@ -219,7 +219,7 @@ namespace Garnodex.view.stock
 
         protected void btn_Save_Click(object sender, EventArgs e)
         {
-            ProductReceiveModel prModel = new ProductReceiveModel();
+            ProductReceiveModel prModel;
             try
             {
                 // This cast happens before the null check. A null result is fine, since casting
