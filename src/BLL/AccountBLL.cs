@@ -27,8 +27,7 @@ namespace Garnodex.BLL
             return ADAL.UpdateUserProfile(obj);
         }
         /// <summary>
-        /// These pass straight through with no validation, so empty tables come from the DAL
-        /// whenever it fails.
+        /// These pass straight through with no validation; a DAL error goes to the caller.
         /// </summary>
         public DataTable GetUsersListTypeWise(int UserType_Id) { return GDAL.GetUsersListTypeWise(UserType_Id); }
         public DataTable GetCities() { return GDAL.GetCities(); }

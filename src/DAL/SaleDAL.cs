@@ -154,8 +154,7 @@ namespace Garnodex.DAL
                 {
                     while (dr.Read())
                     {
-                        // Unlike the insert, the message comes from the procedure's Message
-                        // column.
+                        // As in the insert, the message comes from the procedure's Message column.
                         response.ResponseId = Convert.ToInt32(dr["Result"].ToString());
                         response.Message = dr["Message"].ToString();
                     }
