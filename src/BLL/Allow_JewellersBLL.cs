@@ -28,21 +28,18 @@ namespace Garnodex.BLL
             return GDAL.Getjewllwers(Saleman_Id);
         }
 
-        public DataTable Get_UnAssigned_Jeweller(int UserType_Id)
+        public DataTable Get_UnAssigned_Jeweller(int UserProfile_Id)
         {
-            return AJDAL.Get_UnAssigned_Jeweller(UserType_Id);
+            return AJDAL.Get_UnAssigned_Jeweller(UserProfile_Id);
         }
 
-        /// <summary>
-        /// Despite the parameter name, the value is passed to GetAssignedJewellers as given.
-        /// </summary>
-        public DataTable Get_Assigned_Jeweller(string UserType_Id)
+        public DataTable Get_Assigned_Jeweller(string UserProfile_Id)
         {
-            return AJDAL.GetAssignedJewellers(UserType_Id);
+            return AJDAL.GetAssignedJewellers(UserProfile_Id);
         }
-        public Response Assign_New_Jeweller(int UserType_Id, int Jeweller_Id, string Creater)
+        public Response Assign_New_Jeweller(int UserProfile_Id, int Jeweller_Id, string Creater)
         {
-            return AJDAL.Assign_New_Jeweller(UserType_Id, Jeweller_Id, Creater);
+            return AJDAL.Assign_New_Jeweller(UserProfile_Id, Jeweller_Id, Creater);
         }
         /// <summary>
         /// Status sets the assignment's active flag, and ModifyBy is recorded as the modifier.

@@ -21,9 +21,9 @@ namespace Garnodex.BLL
         /// <summary>
         /// The insert returns a DataTable rather than a Response.
         /// </summary>
-        public DataTable insert_Category(string name, string category)
+        public DataTable insert_Category(string name, string CreatedBy)
         {
-            return CDAL.insert_Category(name, category);
+            return CDAL.insert_Category(name, CreatedBy);
         }
     }
 }

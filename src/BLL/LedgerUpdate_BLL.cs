@@ -19,7 +19,7 @@ namespace Garnodex.BLL
 
         public DataTable GetUserTypes() { return GDAL.GetUserTypes(); }
         public DataTable GetLedgerDetails(string userprofile_Id) { return lDAL.GetLedgerDetails(userprofile_Id); }
-        public DataTable GetExistedUser(int getvalue) { return lDAL.GetExistedUser(getvalue); }
+        public DataTable GetExistedUser(int UserType_Id) { return lDAL.GetExistedUser(UserType_Id); }
         /// <summary>
         /// The ledger entry is passed on without validation.
         /// </summary>

@@ -35,12 +35,12 @@ namespace Garnodex.BLL
         }
 
         /// <summary>
-        /// This passes the retail id and modifier to GeneralDAL.Retailsale and returns its
+        /// This passes the retail id and modifier to GeneralDAL.DeleteRetailSale and returns its
         /// Response.
         /// </summary>
-        public Response Retailsale(string Retail_id, string ModifiedBy)
+        public Response DeleteRetailSale(string Retail_id, string ModifiedBy)
         {
-            return GDAL.Retailsale(Retail_id, ModifiedBy);
+            return GDAL.DeleteRetailSale(Retail_id, ModifiedBy);
         }
 
         public DataTable GetProducts()

@@ -133,7 +133,7 @@ namespace Garnodex.DAL
         /// </summary>
         public DataSet GetRetailDateWise(string From, string To)
         {
-            DataSet dt = new DataSet();
+            DataSet ds = new DataSet();
             try
             {
                 cmd.Parameters.Clear();
@@ -144,8 +144,8 @@ namespace Garnodex.DAL
                 cmd.Connection = con;
                 con.Open();
                 SqlDataAdapter da = new SqlDataAdapter(cmd);
-                da.Fill(dt);
-                return dt;
+                da.Fill(ds);
+                return ds;
             }
             catch (Exception)
             {
@@ -159,7 +159,7 @@ namespace Garnodex.DAL
         /// Deletes a retail sale through sp_DeleteRetail; the id is sent as text of up to 10
         /// characters.
         /// </summary>
-        public Response Retailsale(string Retail_id,string ModifiedBy)
+        public Response DeleteRetailSale(string Retail_id,string ModifiedBy)
         {
             Response response = new Response();
             try

@@ -92,7 +92,7 @@ namespace Garnodex.DAL
         /// Updates an existing sale line identified by obj.RD_Id through sp_UpdateSaleDetail. prm
         /// is not read.
         /// </summary>
-        public Models.Response UpdateProductReceivingDetail(ref Models.RetailModel prm, ref Models.RetailDetailModel obj)
+        public Models.Response UpdateRetailDetail(ref Models.RetailModel prm, ref Models.RetailDetailModel obj)
         {
 
             Models.Response result = new Models.Response();
@@ -279,7 +279,7 @@ namespace Garnodex.DAL
                 da.Fill(dt);
                 return dt;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }
@@ -309,7 +309,7 @@ namespace Garnodex.DAL
                 da.Fill(dt);
                 return dt;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }
@@ -339,7 +339,7 @@ namespace Garnodex.DAL
                 da.Fill(dt);
                 return dt;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }
@@ -401,7 +401,7 @@ namespace Garnodex.DAL
                 da.Fill(dt);
                 return dt;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }
@@ -428,7 +428,7 @@ namespace Garnodex.DAL
                 da.Fill(dt);
                 return dt;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }
@@ -457,7 +457,7 @@ namespace Garnodex.DAL
                 da.Fill(dt);
                 return dt;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }
@@ -486,7 +486,7 @@ namespace Garnodex.DAL
                 da.Fill(dt);
                 return dt;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }
@@ -513,7 +513,7 @@ namespace Garnodex.DAL
                 da.Fill(dt);
                 return dt;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }
@@ -540,7 +540,7 @@ namespace Garnodex.DAL
                 da.Fill(dt);
                 return dt;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }
@@ -568,7 +568,7 @@ namespace Garnodex.DAL
                 da.Fill(dt);
                 return dt;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }

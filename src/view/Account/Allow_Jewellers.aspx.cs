@@ -113,7 +113,7 @@ namespace Garnodex.View.Account
         }
         protected void get_Jeweller()
         {
-            if (int.TryParse(ddlSaleman.SelectedValue, out int sale_Id))
+            if (int.TryParse(ddlSaleman.SelectedValue, out int Salesman_Id))
             {
                 DataTable dt = AJBLL.GetJewllers(ddlSaleman.SelectedItem.Value);
                 ddlJeweller.Items.Clear();

@@ -68,7 +68,7 @@ namespace Garnodex.view
 
         protected void btn_CreateAccount_Click(object sender, EventArgs e)
         {
-            getinvisiblevalue();
+            getvisiblevalue();
             int id = 0;
             if (int.TryParse(DDL_UserType.SelectedValue, out id))
             {
@@ -305,9 +305,8 @@ namespace Garnodex.view
             }
             else
             {
-                DataTable dt = new DataTable();
                 string userProfile_Id = ddl_existAccount.SelectedItem.Value;
-                dt = this.BLL.GetUserData(userProfile_Id);
+                DataTable dt = this.BLL.GetUserData(userProfile_Id);
                 if (dt.Rows.Count > 0)
                 {
                     if (ddl_existAccount.SelectedValue != "0")
@@ -329,7 +328,7 @@ namespace Garnodex.view
         }
         protected void btn_updateAccount_Click(object sender, EventArgs e)
         {
-            getinvisiblevalue();
+            getvisiblevalue();
             obj.ModifiedBy = Convert.ToInt32(Session["UserProfile_Id"]);
             int id = 0;
             if (int.TryParse(DDL_UserType.SelectedValue, out id))
@@ -357,7 +356,7 @@ namespace Garnodex.view
             LoadExistingAccounts();
         }
 
-        protected void getinvisiblevalue()
+        protected void getvisiblevalue()
         {
             if (this.referenceIMG_col.Visible)
             {

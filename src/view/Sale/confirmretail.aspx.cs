@@ -85,9 +85,6 @@ namespace Garnodex.View.Sale
         {
             if (e.Row.RowType == DataControlRowType.DataRow)
             {
-                // Get the DataRow of the current row
-                DataRowView dataRow = (DataRowView)e.Row.DataItem;
-
                 System.Web.UI.WebControls.Button btnView = (System.Web.UI.WebControls.Button)e.Row.FindControl("btnView");
                 System.Web.UI.WebControls.Button btnDelete = (System.Web.UI.WebControls.Button)e.Row.FindControl("btnDelete");
                 System.Web.UI.WebControls.Button btnEdit = (System.Web.UI.WebControls.Button)e.Row.FindControl("btnEdit");
@@ -105,7 +102,7 @@ namespace Garnodex.View.Sale
 
         protected void btn_DeleteInvoice_Click(object sender, EventArgs e)
         {
-            var data = BLL.Retailsale(ViewState["Retail_Id"].ToString(), Session["UserProfile_Id"].ToString());
+            var data = BLL.DeleteRetailSale(ViewState["Retail_Id"].ToString(), Session["UserProfile_Id"].ToString());
             if (data.ResponseId > 0)
             {
                 lbl_Success.InnerText = data.Message;
@@ -124,10 +121,10 @@ namespace Garnodex.View.Sale
 
         protected void btn_EditInvoice_Click(object sender, EventArgs e)
         {
-            string invoiceId = "../sales/retail.aspx?id=" + ViewState["Retail_Id"]?.ToString();
+            string retailPageUrl = "../sales/retail.aspx?id=" + ViewState["Retail_Id"]?.ToString();
 
             // JavaScript code to open retail.aspx in a new tab
-            string script = $"window.open('{invoiceId}', '_blank');";
+            string script = $"window.open('{retailPageUrl}', '_blank');";
 
             // Register the script to execute on the client side when the event occurs
             ClientScript.RegisterStartupScript(this.GetType(), "openNewTab", script, true);

@@ -56,7 +56,6 @@ namespace Garnodex.view.sales
                 if (DS.Tables.Count > 1)
                 {
                     
-                    dgv.DataSource = null;
                     dgv.DataSource = DS.Tables[1];
                     dgv.DataBind();
                     DataTable DT = DS.Tables[0];
@@ -244,8 +243,7 @@ namespace Garnodex.view.sales
                     postedFile.SaveAs(filePath);
                 }
                
-                // The button caption tells the BLL whether to insert or update, so the caption
-                // strings are part of the contract.
+                // The button caption goes to the BLL as the action; the BLL inserts either way.
                 Response response = BLL.InsertRetailDetail(ref RS, ref SD, btnAddToList.Text);
                 if (response.ResponseId > 0)
                 {
@@ -397,8 +395,8 @@ namespace Garnodex.view.sales
 
                  // Built before ViewState is reset below, otherwise the receipt would open with Id
                  // 0.
-                 string Id = "../Sale/Receipt.aspx?Id=" + ViewState["Retail_Id"]?.ToString();
-                 string script = "window.open('" + Id + "', '_blank');";
+                 string receiptPageUrl = "../Sale/Receipt.aspx?Id=" + ViewState["Retail_Id"]?.ToString();
+                 string script = "window.open('" + receiptPageUrl + "', '_blank');";
                  // Resetting both keys starts the next invoice with a fresh header.
                  ViewState["Retail_Id"] = 0;
                  ViewState["RetailModel"] = null;

@@ -12,10 +12,9 @@ namespace Garnodex.view.sales
     {
         SaleBLL BLL = new SaleBLL();
         /// <summary>
-        /// Passed to the users lookup to fill the jeweller list; the shown code does not say what
-        /// type 2 is.
+        /// The user type whose users fill the jeweller list.
         /// </summary>
-        private const int SupplierTypeId = 2;
+        private const int JewellerTypeId = 2;
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!IsPostBack)
@@ -29,7 +28,7 @@ namespace Garnodex.view.sales
 
         private void LoadJeweller()
         {
-            DDL_Jeweller.DataSource = BLL.GetUsersListTypeWise(SupplierTypeId);
+            DDL_Jeweller.DataSource = BLL.GetUsersListTypeWise(JewellerTypeId);
             DDL_Jeweller.DataTextField = "Name";
             DDL_Jeweller.DataValueField = "UserProfile_Id";
             DDL_Jeweller.DataBind();
@@ -54,8 +53,7 @@ namespace Garnodex.view.sales
                 {
                     SM.Sale_Id = (int)ViewState["Sale_Id"];
                 }
-                // The placeholder "0" is not rejected, so a sale can be sent with no jeweller
-                // chosen.
+                // The placeholder "0" reaches the BLL, which refuses a sale with no jeweller.
                 SM.UserProfile_Id = Convert.ToInt32(DDL_Jeweller.SelectedItem.Value);
                 SM.CreatedBy = Session["UserProfile_Id"].ToString();
                 SM.SaleType = "6";
@@ -156,12 +154,12 @@ namespace Garnodex.view.sales
         {
             if ( e.Row.RowType == DataControlRowType.DataRow )
             {
-                Label d = e.Row.FindControl("ProductName") as Label;
+                Label lblProductName = e.Row.FindControl("ProductName") as Label;
                 Button btnEdit = e.Row.FindControl("btnEdit") as Button;
                 Button btnDelete = e.Row.FindControl("btnDelete") as Button;
                 // The row captioned "Total" is the summary row, so it gets no edit or delete
                 // buttons and its own styling.
-                if ( d != null && d.Text == "Total" )
+                if ( lblProductName != null && lblProductName.Text == "Total" )
                 {
                     if ( btnEdit != null )
                     {

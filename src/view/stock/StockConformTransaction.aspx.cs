@@ -52,10 +52,10 @@ namespace Garnodex.View.Stock
             }
             if (e.CommandName == "EditCommand")
             {
-                // Get the row index from the command argument  
-                int rowIndex = Convert.ToInt32(e.CommandArgument);
+                // Get the receipt id from the command argument  
+                int PrId = Convert.ToInt32(e.CommandArgument);
 
-                Response.Redirect($"add_stock.aspx?Id={rowIndex}");
+                Response.Redirect($"add_stock.aspx?Id={PrId}");
             }
         }
     }
